@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="Talrelor.DALLENOR.ELSDService, Talrelor.DALLENOR.ELSDService" %>
