@@ -72,7 +72,7 @@ namespace Talrelor.DALLENOR
         w.WriteAttributeString("System", systemname);
         w.WriteAttributeString("Name", elsd.Name);
         w.WriteStartElement("GeneralStatus");
-        w.WriteElementString("ColumnHeaterPresent", elsd.ColumnHeaterPresent ? "true" : "false");
+        w.WriteElementString("ColumnHeaterPresent", elsd.ColumnHeaterPresentState ? "true" : "false");
         w.WriteElementString("LampOn", elsd.Lamp == SimulatedELSD.LampOn ? "true" : "false");
         w.WriteEndElement();
         w.WriteElementString("lsc_Lamp", elsd.LedState);
@@ -102,7 +102,7 @@ namespace Talrelor.DALLENOR
       WriteControlRange(w, "cwl_GasSetPoint", 20F, 60F);
       WriteControlRange(w, "cwl_DriftTubeSetPoint", 5F, 100F);
       WriteControlRange(w, "cwl_NebulizerSetPoint", 0F, 100F);
-      if (elsd.ColumnHeaterPresent)
+      if (elsd.ColumnHeaterPresentState)
         WriteControlRange(w, "cwl_ColumnHeaterSetPoint", 5F, 150F);
     }
 

@@ -1,14 +1,16 @@
 // Stand-in for the ELSD instrument itself: one simulated detector with plain state. The
 // instrument server serves it; every value it reports comes from that state and every command
-// changes it.
+// changes it. A function (lamp normalization, PMT calibration) runs for FunctionSeconds, then
+// leaves its results.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 using System.Xml;
 
 namespace Talrelor.DALLENOR.Remote
 {
-  public class SimulatedELSD : MarshalByRefObject
+  public class SimulatedELSD : MarshalByRefObject, IRemoteELSD, ILeakDetector
   {
     public const int LampOff = 0;
     public const int LampOn = 1;
@@ -17,7 +19,7 @@ namespace Talrelor.DALLENOR.Remote
 
     readonly object sync = new object();
 
-    public string InstrumentType = "ACQ-ELSD";
+    public string InstrumentType { get; set; } = "ACQ-ELSD";
     public string SerialNumber = "E09001";
     public int Lamp = LampOff;
     public float Gain = 1.0F;
@@ -28,7 +30,7 @@ namespace Talrelor.DALLENOR.Remote
     public float NebulizerLimit = 0F;
     public float ColumnHeaterSetPoint = -1.0F;
     public float ColumnHeaterLimit = 0F;
-    public bool ColumnHeaterPresent = true;
+    public bool ColumnHeaterPresentState = true;
     public float AmbientTemperature = 22.0F;
     public float LampHours = 0F;
     public float LampHoursThreshold = 2000F;
@@ -42,8 +44,16 @@ namespace Talrelor.DALLENOR.Remote
     public string AlarmText = "";
     public string AlarmType = "";
     public int AlarmCount = 0;
-    public string ExclusiveOwner = null;
+    public bool Exclusive;
     public bool OnLine = true;
+    public bool LeakDetected;
+    public string ProductName { get; set; }
+    public float A0 = 0F, A1 = 1F, A2 = 0F, A3 = 0F, A4 = 0F, Normalization = 1F, Factor = 1F;
+    public float NominalLampEnergy = 1500F;
+    public double FunctionSeconds = 3;
+    public DateTime FunctionEnd;
+    public Dictionary<string, string> Results = new Dictionary<string, string>();
+    public int NvMemoryResets;
 
     public override object InitializeLifetimeService()
     {
@@ -167,10 +177,11 @@ namespace Talrelor.DALLENOR.Remote
       {
         lock (sync)
         {
+          EndFunction();
           StringBuilder sb = new StringBuilder();
           XmlWriter w = XmlWriter.Create(sb, new XmlWriterSettings { OmitXmlDeclaration = true });
           w.WriteStartElement("ELSDStatus");
-          w.WriteElementString("IsExclusive", ExclusiveOwner != null ? "true" : "false");
+          w.WriteElementString("IsExclusive", Exclusive ? "true" : "false");
           w.WriteElementString("Lamp", LampText);
           w.WriteElementString("LedState", LedState);
           w.WriteElementString("LampHours", F(LampHours, "0.0"));
@@ -200,6 +211,243 @@ namespace Talrelor.DALLENOR.Remote
           return sb.ToString();
         }
       }
+    }
+
+    public string ELSDName
+    {
+      get { return Name; }
+    }
+
+    public string ElsdType
+    {
+      get { return InstrumentType; }
+    }
+
+    public bool ColumnHeaterPresent
+    {
+      get { return ColumnHeaterPresentState; }
+    }
+
+    public bool IsOnLine
+    {
+      get { return OnLine; }
+    }
+
+    public bool IsAvailable
+    {
+      get { lock (sync) return OnLine && !Exclusive && State != "Running"; }
+    }
+
+    public bool IsExclusive
+    {
+      get { return Exclusive; }
+    }
+
+    public string StatusXml
+    {
+      get { return ELSDStatusXml; }
+    }
+
+    float IRemoteELSD.Gain
+    {
+      get { return Gain; }
+      set { lock (sync) Gain = value; }
+    }
+
+    float IRemoteELSD.GasPressure
+    {
+      get { return GasPressureSetPoint; }
+      set { lock (sync) GasPressureSetPoint = value; }
+    }
+
+    public bool DoCommand(string commandXml)
+    {
+      return false;
+    }
+
+    public void RequestExclusive(out sbyte exclusive)
+    {
+      lock (sync)
+      {
+        exclusive = (sbyte)(Exclusive ? 0 : 1);
+        Exclusive = true;
+      }
+    }
+
+    public void ReleaseExclusive()
+    {
+      lock (sync) Exclusive = false;
+    }
+
+    public void GetDriftTubeTemperature(out float setPoint, out float limit)
+    {
+      lock (sync)
+      {
+        setPoint = DriftTubeSetPoint;
+        limit = DriftTubeLimit;
+      }
+    }
+
+    public void SetDriftTubeTemperature(float setPoint, float limit)
+    {
+      lock (sync)
+      {
+        DriftTubeSetPoint = setPoint;
+        DriftTubeLimit = limit;
+      }
+    }
+
+    public void GetNebulizerTemperature(out float setPoint, out float limit)
+    {
+      lock (sync)
+      {
+        setPoint = NebulizerSetPoint;
+        limit = NebulizerLimit;
+      }
+    }
+
+    public void SetNebulizerTemperature(float setPoint, float limit)
+    {
+      lock (sync)
+      {
+        NebulizerSetPoint = setPoint;
+        NebulizerLimit = limit;
+      }
+    }
+
+    public void GetColumnHeaterTemperature(out float setPoint, out float limit)
+    {
+      lock (sync)
+      {
+        setPoint = ColumnHeaterSetPoint;
+        limit = ColumnHeaterLimit;
+      }
+    }
+
+    public void SetColumnHeaterTemperature(float setPoint, float limit)
+    {
+      lock (sync)
+      {
+        ColumnHeaterSetPoint = setPoint;
+        ColumnHeaterLimit = limit;
+      }
+    }
+
+    public void SetLampHoursThreshold(float hours)
+    {
+      lock (sync) LampHoursThreshold = hours;
+    }
+
+    public void SetSerialNumber(string serialNumber)
+    {
+      lock (sync) SerialNumber = serialNumber;
+    }
+
+    public void GetPmtCalibration(out float a0, out float a1, out float a2, out float a3, out float a4, out float normalization, out float factor)
+    {
+      lock (sync)
+      {
+        a0 = A0; a1 = A1; a2 = A2; a3 = A3; a4 = A4;
+        normalization = Normalization;
+        factor = Factor;
+      }
+    }
+
+    public void SetPmtCalibration(float a0, float a1, float a2, float a3, float a4, float normalization, float factor)
+    {
+      lock (sync)
+      {
+        A0 = a0; A1 = a1; A2 = a2; A3 = a3; A4 = a4;
+        Normalization = normalization;
+        Factor = factor;
+      }
+    }
+
+    /// <summary>
+    /// Starts a function; it ends, and leaves its results, FunctionSeconds later.
+    /// </summary>
+    void StartFunction(string function)
+    {
+      lock (sync)
+      {
+        State = "Running";
+        Function = function;
+        FunctionTextID = function;
+        FunctionEnd = DateTime.Now.AddSeconds(FunctionSeconds);
+      }
+    }
+
+    void EndFunction()
+    {
+      lock (sync)
+      {
+        if (State != "Running" || DateTime.Now < FunctionEnd)
+          return;
+        float ratio = LampEnergy / NominalLampEnergy;
+        if (Function == "Normalize Lamp")
+        {
+          Normalization = ratio;
+          Results[Function] = "<DallenorELSDLampNormalize><Result>" + (ratio >= 0.5F ? "true" : "false") + "</Result><RaylieghFactor>" + F(ratio, "0.000") + "</RaylieghFactor></DallenorELSDLampNormalize>";
+        }
+        else if (Function == "Calibrate PMT")
+        {
+          Factor = SampleEnergy / NominalLampEnergy;
+          Results[Function] = "<DallenorELSDPmtCalibration><Result>true</Result><SampleEnergy>" + F(SampleEnergy, "0.0") + "</SampleEnergy><Factor>" + F(Factor, "0.000") + "</Factor></DallenorELSDPmtCalibration>";
+        }
+        State = Lamp == LampOn ? "Ready" : "Idle";
+        Function = "No Function";
+        FunctionTextID = "";
+      }
+    }
+
+    public void CalibratePmt()
+    {
+      StartFunction("Calibrate PMT");
+    }
+
+    public void NormalizeLamp()
+    {
+      StartFunction("Normalize Lamp");
+    }
+
+    public void GetLampNormalizationResults(out string resultsXml)
+    {
+      lock (sync)
+      {
+        EndFunction();
+        Results.TryGetValue("Normalize Lamp", out resultsXml);
+      }
+    }
+
+    /// <summary>
+    /// Selection 0 clears the whole memory: calibration, thresholds and lamp hours; 1 only the
+    /// calibration.
+    /// </summary>
+    public void ResetNvMemory(int selection)
+    {
+      lock (sync)
+      {
+        SimulatedELSD first = new SimulatedELSD();
+        A0 = first.A0; A1 = first.A1; A2 = first.A2; A3 = first.A3; A4 = first.A4;
+        Normalization = first.Normalization;
+        Factor = first.Factor;
+        if (selection == 0)
+        {
+          LampHours = first.LampHours;
+          LampHoursThreshold = first.LampHoursThreshold;
+        }
+        NvMemoryResets++;
+      }
+    }
+
+    public bool IsLeakDetected(int index)
+    {
+      return LeakDetected;
+    }
+
+    public void ResetLeakDetector(int index)
+    {
+      lock (sync) LeakDetected = false;
     }
   }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using Talrelor.DALLENOR.Remote;
 
 namespace Talrelor.DALLENOR.Tests
@@ -17,7 +18,7 @@ namespace Talrelor.DALLENOR.Tests
     {
       SimulatedELSD elsd = served.Value;
       SimulatedELSD first = new SimulatedELSD();
-      foreach (var field in typeof(SimulatedELSD).GetFields())
+      foreach (var field in typeof(SimulatedELSD).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
         if (!field.IsLiteral && !field.IsInitOnly)
           field.SetValue(elsd, field.GetValue(first));
       return elsd;

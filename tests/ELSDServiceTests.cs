@@ -17,7 +17,7 @@ namespace Talrelor.DALLENOR.Tests
     public void StatusComesFromTheInstrumentServer()
     {
       SimulatedELSD elsd = Detector.Fresh();
-      elsd.ColumnHeaterPresent = false;
+      elsd.ColumnHeaterPresentState = false;
       XmlElement status = Status(new ELSDService());
       Assert.Equal("false", status["GeneralStatus"]["ColumnHeaterPresent"].InnerText);
       Assert.Equal("Idle", status["crl_State"].InnerText);

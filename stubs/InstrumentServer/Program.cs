@@ -1,5 +1,6 @@
-// Stand-in for the instrument server: holds the one simulated detector and serves its control
-// object ELSDCom over .NET remoting until stopped.
+// Stand-in for the instrument server: holds the one simulated detector and serves, over .NET
+// remoting until stopped, its control object ELSDCom and the system object that the console
+// reaches through Connection.
 using System;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
@@ -18,6 +19,7 @@ namespace Talrelor.DALLENOR
       SimulatedELSD elsd = new SimulatedELSD();
       ChannelServices.RegisterChannel(new TcpChannel(port), false);
       RemotingServices.Marshal(new ELSDCom(elsd), "ELSDCom");
+      RemotingServices.Marshal(new SimulatedSystem(elsd), "System");
       return elsd;
     }
 

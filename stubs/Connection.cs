@@ -1,0 +1,27 @@
+// Stand-in for the console's connection to the instrument server: reaches the system object
+// over .NET remoting at tcp://HOST:8584/System, HOST being the console arguments' "-server"
+// value, or this machine.
+using System;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
+using Talrelor.DALLENOR.Remote;
+
+namespace Talrelor.DALLENOR
+{
+  public class Connection
+  {
+    public const int Port = 8584;
+
+    public IRemote CreateRemoteSystem(string consoleArgs)
+    {
+      string host = "localhost";
+      string[] args = (consoleArgs ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+      int at = Array.IndexOf(args, "-server");
+      if (at >= 0 && at + 1 < args.Length)
+        host = args[at + 1];
+      if (ChannelServices.GetChannel("tcp") == null)
+        ChannelServices.RegisterChannel(new TcpChannel(), false);
+      return (IRemote)Activator.GetObject(typeof(IRemote), "tcp://" + host + ":" + Port + "/System");
+    }
+  }
+}
