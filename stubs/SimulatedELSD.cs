@@ -389,6 +389,12 @@ namespace Talrelor.DALLENOR.Remote
           Normalization = ratio;
           Results[Function] = "<DallenorELSDLampNormalize><Result>" + (ratio >= 0.5F ? "true" : "false") + "</Result><RaylieghFactor>" + F(ratio, "0.000") + "</RaylieghFactor></DallenorELSDLampNormalize>";
         }
+        else if (Function == "Noise and Drift")
+        {
+          float noise = Gain * 0.002F * (1F + LampHours / Math.Max(LampHoursThreshold, 1F));
+          float drift = Math.Abs(DriftTubeTemperature - AmbientTemperature) * 0.01F;
+          Results[Function] = "<DallenorELSDNoiseDriftTest><Result>" + (noise <= 1F && drift <= 1F ? "true" : "false") + "</Result><Noise>" + F(noise, "0.0000") + "</Noise><Drift>" + F(drift, "0.0000") + "</Drift></DallenorELSDNoiseDriftTest>";
+        }
         else if (Function == "Calibrate PMT")
         {
           Factor = SampleEnergy / NominalLampEnergy;
@@ -448,6 +454,53 @@ namespace Talrelor.DALLENOR.Remote
     public void ResetLeakDetector(int index)
     {
       lock (sync) LeakDetected = false;
+    }
+
+    public void GetPmtCalibrationResults(out string resultsXml)
+    {
+      lock (sync)
+      {
+        EndFunction();
+        Results.TryGetValue("Calibrate PMT", out resultsXml);
+      }
+    }
+
+    public void ResetLampHours()
+    {
+      lock (sync) LampHours = 0F;
+    }
+
+    /// <summary>
+    /// The rear panel's analog output (signal in mV, 1 V full scale) and lamp output.
+    /// </summary>
+    public void GetRearPanel(out string rearPanelXml)
+    {
+      lock (sync)
+        rearPanelXml = "<RearPanel><AnalogOutput>" + F(Math.Max(-1000F, Math.Min(1000F, CurrentSignal)), "0.000") + "</AnalogOutput><Lamp>" + LampText + "</Lamp></RearPanel>";
+    }
+
+    public void GetAutoZeroOffsets(out float offset, out float sampleEnergy, out float referenceEnergy)
+    {
+      lock (sync)
+      {
+        offset = SignalOffset;
+        sampleEnergy = SampleEnergy;
+        referenceEnergy = Lamp == LampOn ? LampEnergy : 0F;
+      }
+    }
+
+    public void StartNoiseAndDrift()
+    {
+      StartFunction("Noise and Drift");
+    }
+
+    public void GetNoiseAndDriftResults(out string resultsXml)
+    {
+      lock (sync)
+      {
+        EndFunction();
+        Results.TryGetValue("Noise and Drift", out resultsXml);
+      }
     }
   }
 }

@@ -69,6 +69,12 @@ namespace Talrelor.DALLENOR.Remote
     void NormalizeLamp();
     void GetLampNormalizationResults(out string resultsXml);
     void ResetNvMemory(int selection);
+    void GetPmtCalibrationResults(out string resultsXml);
+    void ResetLampHours();
+    void GetRearPanel(out string rearPanelXml);
+    void GetAutoZeroOffsets(out float offset, out float sampleEnergy, out float referenceEnergy);
+    void StartNoiseAndDrift();
+    void GetNoiseAndDriftResults(out string resultsXml);
   }
 
   public interface ILeakDetector
