@@ -170,7 +170,6 @@ namespace Talrelor.DALLENOR
 			this.BackColor = System.Drawing.Color.FromArgb(213, 223, 238);
 			this.CancelButton = this.cancelButton;
 			this.ClientSize = new System.Drawing.Size(318, 186);
-			this.ControlBox = false;
 			this.Controls.Add(this.parameterToolbar1);
 			this.Controls.Add(this.cancelButton);
 			this.Controls.Add(this.okButton);

@@ -345,10 +345,6 @@ namespace Talrelor.DALLENOR
 				if (columnLabel.Visible)
 				{
 					e.Graphics.DrawRectangle(pen, column);
-				}
-				pen.EndCap = LineCap.ArrowAnchor;
-				if (columnLabel.Visible)
-				{
 					e.Graphics.DrawLine(pen, column.Right, y, nebulizer.Left, y);
 				}
 				e.Graphics.DrawLine(pen, gas.Left + gas.Width / 2, gas.Bottom, gas.Left + gas.Width / 2, nebulizer.Top);

@@ -20,6 +20,8 @@ namespace Talrelor.DALLENOR
       Text = "DALLENOR Console";
       Size = new Size(1200, 860);
       IsMdiContainer = true;
+      SystemToolBar.Dock = DockStyle.Top;
+      SystemToolBar.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
       Navigator.Dock = DockStyle.Left;
       Navigator.Width = 200;
       SystemPage.Dock = DockStyle.Bottom;

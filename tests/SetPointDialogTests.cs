@@ -1,0 +1,166 @@
+using System.Windows.Forms;
+using Talrelor.DALLENOR.Remote;
+using Xunit;
+
+namespace Talrelor.DALLENOR.Tests
+{
+  public class SetPointDialogTests
+  {
+    /// <summary>
+    /// Types the text into the named box and clicks OK, as the user does.
+    /// </summary>
+    static void Enter(Form dialog, string box, string text)
+    {
+      if (!dialog.Visible)
+        dialog.Show();
+      dialog.Controls[box].Text = text;
+      ((Button)dialog.Controls["okButton"]).PerformClick();
+    }
+
+    static ELSDTemperaturesForm Temperatures(float minimum, float maximum, float setPoint)
+    {
+      ELSDTemperaturesForm dialog = new ELSDTemperaturesForm(new SimulatedELSD());
+      dialog.Minimum = minimum;
+      dialog.Maximum = maximum;
+      dialog.SetPoint = setPoint;
+      dialog.Limit = 7F;
+      return dialog;
+    }
+
+    [Fact]
+    public void GainOutsideZeroToThousandOrBlankIsRefused()
+    {
+      foreach (string text in new[] { "1001", "-1", "abc" })
+      {
+        using (ELSDGainForm dialog = new ELSDGainForm(new SimulatedELSD()))
+        {
+          dialog.Gain = 10F;
+          Enter(dialog, "gain", text);
+          Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+          Assert.True(dialog.Visible);
+          Assert.Equal(10F, dialog.Gain);
+        }
+      }
+      using (ELSDGainForm dialog = new ELSDGainForm(new SimulatedELSD()))
+      {
+        dialog.Gain = 10F;
+        Enter(dialog, "gain", "");
+        Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
+        Assert.Equal(10F, dialog.Gain);
+      }
+    }
+
+    [Theory]
+    [InlineData("0", 0F)]
+    [InlineData("1000", 1000F)]
+    [InlineData("250.5", 250.5F)]
+    public void GainInRangeIsTaken(string text, float gain)
+    {
+      using (ELSDGainForm dialog = new ELSDGainForm(new SimulatedELSD()))
+      {
+        dialog.Gain = 10F;
+        Enter(dialog, "gain", text);
+        Assert.Equal(DialogResult.OK, dialog.DialogResult);
+        Assert.Equal(gain, dialog.Gain);
+      }
+    }
+
+    [Theory]
+    [InlineData(100F, "101")]
+    [InlineData(100F, "4")]
+    [InlineData(150F, "151")]
+    public void TemperatureOutsideTheCallersRangeIsRefused(float maximum, string text)
+    {
+      using (ELSDTemperaturesForm dialog = Temperatures(5F, maximum, 40F))
+      {
+        Enter(dialog, "temperature", text);
+        Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+        Assert.True(dialog.Visible);
+        Assert.Equal(40F, dialog.SetPoint);
+      }
+    }
+
+    [Fact]
+    public void TemperatureInRangeIsTakenAndBlankCancels()
+    {
+      using (ELSDTemperaturesForm dialog = Temperatures(5F, 150F, 40F))
+      {
+        Enter(dialog, "temperature", "150");
+        Assert.Equal(DialogResult.OK, dialog.DialogResult);
+        Assert.Equal(150F, dialog.SetPoint);
+        Assert.Equal(7F, dialog.Limit);
+      }
+      using (ELSDTemperaturesForm dialog = Temperatures(5F, 100F, 40F))
+      {
+        Enter(dialog, "temperature", " ");
+        Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
+        Assert.Equal(40F, dialog.SetPoint);
+      }
+    }
+
+    [Theory]
+    [InlineData("0")]
+    [InlineData("Off")]
+    [InlineData("off")]
+    public void TemperatureZeroOrOffTurnsTheChannelOff(string text)
+    {
+      using (ELSDTemperaturesForm dialog = Temperatures(5F, 100F, 60F))
+      {
+        Enter(dialog, "temperature", text);
+        Assert.Equal(DialogResult.OK, dialog.DialogResult);
+        Assert.Equal(-1F, dialog.SetPoint);
+      }
+    }
+
+    [Fact]
+    public void TemperatureOffIsShownAsOffAndKept()
+    {
+      using (ELSDTemperaturesForm dialog = Temperatures(5F, 100F, -1F))
+      {
+        dialog.Show();
+        Assert.Equal("Off", dialog.Controls["temperature"].Text);
+        ((Button)dialog.Controls["okButton"]).PerformClick();
+        Assert.Equal(DialogResult.OK, dialog.DialogResult);
+        Assert.Equal(-1F, dialog.SetPoint);
+      }
+    }
+
+    static float NebulizerOk(float powerLevel, int mode, string level)
+    {
+      using (ELSDNebulizerForm dialog = new ELSDNebulizerForm(new SimulatedELSD()))
+      {
+        dialog.PowerLevel = powerLevel;
+        dialog.Show();
+        ((ComboBox)dialog.Controls["mode"]).SelectedIndex = mode;
+        if (level != null)
+          dialog.Controls["powerLevel"].Text = level;
+        ((Button)dialog.Controls["okButton"]).PerformClick();
+        Assert.Equal(DialogResult.OK, dialog.DialogResult);
+        return dialog.PowerLevel;
+      }
+    }
+
+    [Fact]
+    public void NebulizerModesGivePowerLevelOffOrCooling()
+    {
+      Assert.Equal(40F, NebulizerOk(25F, 0, "40"));
+      Assert.Equal(-1F, NebulizerOk(25F, 1, null));
+      Assert.Equal(-2F, NebulizerOk(25F, 2, null));
+      Assert.Equal(55F, NebulizerOk(-1F, 0, "55"));
+    }
+
+    [Fact]
+    public void NebulizerShowsTheDetectorsModeFromItsPowerLevel()
+    {
+      foreach (float level in new[] { -2F, -1F, 30F })
+      {
+        using (ELSDNebulizerForm dialog = new ELSDNebulizerForm(new SimulatedELSD()))
+        {
+          dialog.PowerLevel = level;
+          int expected = level == -2F ? 2 : level == -1F ? 1 : 0;
+          Assert.Equal(expected, ((ComboBox)dialog.Controls["mode"]).SelectedIndex);
+        }
+      }
+    }
+  }
+}
