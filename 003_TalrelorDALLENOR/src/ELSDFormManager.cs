@@ -305,9 +305,9 @@ namespace Talrelor.DALLENOR
                 // Each read builds a new control panel connected with the current console
                 // arguments, so those arguments must be set before this property is read.
                 ELSDControlPanel panel = new ELSDControlPanel(instrumentId);
-                panel.UseLongName = useLongName;
                 panel.RoundedCorners = true;
                 panel.ConnectToServer(ConsoleArguments);
+                panel.UseLongName = useLongName;
                 return panel; 
             }
         }

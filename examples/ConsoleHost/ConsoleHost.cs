@@ -11,7 +11,7 @@ namespace Talrelor.DALLENOR
   {
     public readonly ELSDFormManager FormManager = new ELSDFormManager();
     public readonly ConsoleTreeView Navigator = new ConsoleTreeView();
-    public readonly ConsoleToolBar SystemToolBar = new ConsoleToolBar(new Size(40, 400), new ConsoleToolBar.ToolButton[] { ConsoleToolBar.ToolButton.Home });
+    public readonly ConsoleToolBar SystemToolBar = new ConsoleToolBar(new Size(1200, 32), new ConsoleToolBar.ToolButton[] { ConsoleToolBar.ToolButton.Home });
     public readonly FlowLayoutPanel SystemPage = new FlowLayoutPanel();
     readonly Timer timer = new Timer();
 
@@ -45,14 +45,29 @@ namespace Talrelor.DALLENOR
 
       SystemPage.Controls.Add(FormManager.Image);
       SystemPage.Controls.Add(FormManager.ControlPanel);
-      SystemPage.Controls.Add(FormManager.StatusControl);
-      foreach (ICounterControl counter in FormManager.CounterControls)
+      IStatusControl status = (IStatusControl)FormManager.StatusControl;
+      SystemPage.Controls.Add((Control)status);
+      ICounterControl[] counters = FormManager.CounterControls;
+      foreach (ICounterControl counter in counters)
         SystemPage.Controls.Add((Control)counter);
       foreach (LeakDetectorUserControl leakDetector in FormManager.LeakDetControls)
         SystemPage.Controls.Add(leakDetector);
 
       timer.Interval = 1000;
-      timer.Tick += delegate { FormManager.UpdateSystemGui(); };
+      timer.Tick += delegate
+      {
+        FormManager.UpdateSystemGui();
+        status.UpdateControl();
+        try
+        {
+          foreach (ICounterControl counter in counters)
+            counter.UpdateControl();
+        }
+        catch (Exception ex)
+        {
+          TraceLog.WriteException(ex);
+        }
+      };
       timer.Start();
     }
 

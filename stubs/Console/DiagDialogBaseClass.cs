@@ -176,7 +176,8 @@ namespace Talrelor.DALLENOR
     }
 
     /// <summary>
-    /// Prints the title and text on one page, on the printer the user picks.
+    /// Prints the title and text on one page, on the printer the user picks; without a printer it
+    /// says so.
     /// </summary>
     protected void Print(string title, string text)
     {
@@ -189,9 +190,16 @@ namespace Talrelor.DALLENOR
           e.Graphics.DrawString(title + Environment.NewLine + Environment.NewLine + text, Font, Brushes.Black, e.MarginBounds);
         };
         dialog.Document = document;
-        if (dialog.ShowDialog(this) == DialogResult.OK)
+        try
         {
-          document.Print();
+          if (dialog.ShowDialog(this) == DialogResult.OK)
+          {
+            document.Print();
+          }
+        }
+        catch (InvalidPrinterException ex)
+        {
+          DallenorMessageBox.Show(ex.Message, title, MessageBoxButtons.OK, DallenorMessageBox.MessageType.Warning);
         }
       }
     }

@@ -119,6 +119,14 @@ namespace Talrelor.DALLENOR
 			}
 		}
 
+		/// <summary>
+		/// A form brought to the front becomes the active form of its MDI parent, as on Windows.
+		/// </summary>
+		public new void BringToFront()
+		{
+			Activate();
+		}
+
 		void ISupportInitialize.BeginInit()
 		{
 		}

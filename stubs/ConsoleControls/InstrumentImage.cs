@@ -158,7 +158,7 @@ namespace Talrelor.DALLENOR
 			reset.Click += new EventHandler(Reset_Click);
 			Controls.Add(state);
 			Controls.Add(reset);
-			Height = 26;
+			Size = new Size(300, 26);
 			poll.Interval = 1000;
 			poll.Tick += delegate { ShowLeak(); };
 		}

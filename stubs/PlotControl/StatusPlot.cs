@@ -60,6 +60,7 @@ namespace Talrelor.DALLENOR
 			this.graph.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.graph.Name = "graph";
 			this.graph.ZoomEvent += new ZedGraph.ZedGraphControl.ZoomEventHandler(this.graph_ZoomEvent);
+			this.graph.MouseMoveEvent += new ZedGraph.ZedGraphControl.ZedMouseEventHandler(this.graph_MouseMoveEvent);
 			this.graph.ContextMenuBuilder += new ZedGraph.ZedGraphControl.ContextMenuBuilderEventHandler(this.graph_ContextMenuBuilder);
 			// 
 			// sampleTimer
@@ -139,9 +140,6 @@ namespace Talrelor.DALLENOR
 
 		public string PlotId { get; set; }
 
-		/// <summary>
-		/// The file name that Save As offers.
-		/// </summary>
 		public string PlotImagePath { get; set; }
 
 		[Category(PropertiesCategory)]
@@ -240,7 +238,7 @@ namespace Talrelor.DALLENOR
 
 		public void MenuClickSaveAs(object sender, EventArgs e)
 		{
-			graph.SaveAs(PlotImagePath);
+			graph.SaveAsBitmap();
 		}
 
 		public void MenuClickPlotProperties(object sender, EventArgs e)
@@ -301,6 +299,15 @@ namespace Talrelor.DALLENOR
 		private void graph_ZoomEvent(ZedGraphControl sender, ZoomState oldState, ZoomState newState)
 		{
 			ZoomChanged?.Invoke(this, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// A zoom drag goes without its rubber band, which ZedGraph draws through gdi32, missing
+		/// under Mono; the zoom itself is ZedGraph's on mouse up.
+		/// </summary>
+		private bool graph_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e)
+		{
+			return e.Button == MouseButtons.Left && ModifierKeys == Keys.None;
 		}
 
 		private void graph_ContextMenuBuilder(ZedGraphControl sender, ContextMenuStrip menuStrip, Point mousePt, ZedGraphControl.ContextMenuObjectState objState)
