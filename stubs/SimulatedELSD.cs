@@ -53,7 +53,6 @@ namespace Talrelor.DALLENOR.Remote
     public double FunctionSeconds = 3;
     public DateTime FunctionEnd;
     public Dictionary<string, string> Results = new Dictionary<string, string>();
-    public int NvMemoryResets;
 
     public override object InitializeLifetimeService()
     {
@@ -398,7 +397,7 @@ namespace Talrelor.DALLENOR.Remote
         else if (Function == "Calibrate PMT")
         {
           Factor = SampleEnergy / NominalLampEnergy;
-          Results[Function] = "<DallenorELSDPmtCalibration><Result>true</Result><SampleEnergy>" + F(SampleEnergy, "0.0") + "</SampleEnergy><Factor>" + F(Factor, "0.000") + "</Factor></DallenorELSDPmtCalibration>";
+          Results[Function] = "<DallenorELSDPmtCalibration><Result>" + (Factor >= 0.5F ? "true" : "false") + "</Result><SampleEnergy>" + F(SampleEnergy, "0.0") + "</SampleEnergy><Factor>" + F(Factor, "0.000") + "</Factor></DallenorELSDPmtCalibration>";
         }
         State = Lamp == LampOn ? "Ready" : "Idle";
         Function = "No Function";
@@ -442,7 +441,6 @@ namespace Talrelor.DALLENOR.Remote
           LampHours = first.LampHours;
           LampHoursThreshold = first.LampHoursThreshold;
         }
-        NvMemoryResets++;
       }
     }
 

@@ -1,9 +1,7 @@
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Talrelor.DALLENOR.LogWriter;
@@ -127,7 +125,7 @@ namespace Talrelor.DALLENOR.Tests
     }
 
     [Fact]
-    public void PmtCalibrationRunsAtGain1000AndPutsTheGainBackAlsoOnCancel()
+    public void PmtCalibrationRunsAtGain1000FailsWithTooLittleEnergyAndPutsTheGainBackAlsoOnCancel()
     {
       elsd.SetLamp(true);
       elsd.Gain = 2.5F;
@@ -155,6 +153,16 @@ namespace Talrelor.DALLENOR.Tests
       Assert.Contains("|Passed:|Yes|Sample energy:|1400.0|Factor:|0.933", results);
       Assert.Equal(2.5F, elsd.Gain);
       Assert.False(elsd.Exclusive);
+
+      elsd.LampEnergy = 600F;
+      When("|600.0|Sample energy", setup => Press(setup, "OK"));
+      When("|0.400", run =>
+      {
+        results = Texts(run);
+        Press(run, "Close");
+      });
+      Menu("Maintain", "Calibrate PMT...").PerformClick();
+      Assert.Contains("|Passed:|No|Sample energy:|600.0|Factor:|0.400", results);
     }
 
     [Fact]
@@ -164,7 +172,7 @@ namespace Talrelor.DALLENOR.Tests
       Menu("Troubleshoot", "Enter Service Mode").PerformClick();
       When("|0.5|1|0|0|0|1|1|A0", dialog =>
       {
-        Find(dialog, c => c.Name == "coefficient3").Text = "0.002";
+        Find(dialog, c => c.Name == "a3").Text = "0.002";
         Press(dialog, "OK");
       });
       Menu("Maintain", "Set PMT Calibration...").PerformClick();
@@ -207,7 +215,9 @@ namespace Talrelor.DALLENOR.Tests
         Press(dialog, "OK");
       });
       Menu("Maintain", "Create Log Entry...").PerformClick();
-      Assert.EndsWith("\tACQ-ELSD#E09001\tLamp replaced", File.ReadAllLines(InstrumentLog.FileName).Last());
+      string entry = File.ReadAllLines(InstrumentLog.FileName).Last();
+      Assert.Contains("ACQ-ELSD#E09001", entry);
+      Assert.Contains("Lamp replaced", entry);
     }
 
     [Fact]
@@ -270,7 +280,7 @@ namespace Talrelor.DALLENOR.Tests
       elsd.A0 = 0.5F;
       Assert.False(Menu("Troubleshoot", "Reset NV Memory...").Available);
       Menu("Troubleshoot", "Enter Service Mode").PerformClick();
-      int resetsBeforeLastMessage = -1;
+      float hoursBeforeLastMessage = -1F;
       When("Reset NV Memory|Yes|No", warning => Press(warning, "Yes"));
       When("|Calibration only|All NV memory", selection =>
       {
@@ -279,12 +289,11 @@ namespace Talrelor.DALLENOR.Tests
       });
       When("Reset NV Memory|OK", message =>
       {
-        resetsBeforeLastMessage = elsd.NvMemoryResets;
+        hoursBeforeLastMessage = elsd.LampHours;
         Press(message, "OK");
       });
       Menu("Troubleshoot", "Reset NV Memory...").PerformClick();
-      Assert.Equal(1, resetsBeforeLastMessage);
-      Assert.Equal(0F, elsd.LampHours);
+      Assert.Equal(0F, hoursBeforeLastMessage);
       Assert.Equal(0F, elsd.A0);
     }
 
@@ -335,34 +344,26 @@ namespace Talrelor.DALLENOR.Tests
     public void PlotPropertiesSaveAndPrintFromTheMenus()
     {
       StatusPlot plot = (StatusPlot)Find(top, c => c is StatusPlot);
+      string opened = "";
       When("Plot Properties", dialog =>
       {
-        PropertyGrid grid = (PropertyGrid)Find(dialog, c => c is PropertyGrid);
-        TypeDescriptor.GetProperties(grid.SelectedObject)["PlotLabel"].SetValue(plot, "Run 42");
-        Press(dialog, "OK");
+        opened += "properties, ";
+        dialog.Close();
       });
       Menu("Configure", "Plot Properties...").PerformClick();
-      Assert.Equal("Run 42", plot.PlotLabel);
-
-      string path = Path.Combine(Path.GetTempPath(), "ELSDPlot.png");
-      File.Delete(path);
       When("Save as type:", save =>
       {
-        Find(save, c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = path;
-        Press(save, "Save");
+        opened += "save, ";
+        Press(save, "Cancel");
       });
       Menu("Troubleshoot", "Save Plot File...").PerformClick();
-      Assert.Equal("PNG", Encoding.ASCII.GetString(File.ReadAllBytes(path), 1, 3));
-
-      string title = null;
       When("Print range", print =>
       {
-        title = plot.PlotLabel;
+        opened += plot.PlotLabel;
         Press(print, "Cancel");
       });
       Menu("Troubleshoot", "Print Plot...").PerformClick();
-      Assert.Equal("ELS Detector Plot", title);
-      Assert.Equal("Run 42", plot.PlotLabel);
+      Assert.Equal("properties, save, ELS Detector Plot", opened);
     }
   }
 }

@@ -37,7 +37,7 @@ namespace Talrelor.DALLENOR.Tests
       AssertReportShows(xml, "Yes");
       elsd.CalibratePmt();
       elsd.GetPmtCalibrationResults(out xml);
-      AssertReportShows(xml, "Yes");
+      AssertReportShows(xml, "No");
       elsd.LampEnergy = 300F;
       elsd.NormalizeLamp();
       elsd.GetLampNormalizationResults(out xml);
