@@ -218,7 +218,7 @@ namespace Talrelor.DALLENOR
 			runtimeLabel.Offline = false;
 			runtimeLabel.Size = new Size(80, 20);
 			runtimeLabel.TabIndex = 1;
-			runtimeLabel.Text = "Run time:";
+			runtimeLabel.Text = Resources.GetString("RunTime");
 			runtimeLabel.WordWrap = false;
 			//
 			// runtimeCounter
@@ -277,7 +277,7 @@ namespace Talrelor.DALLENOR
 			resultsButton.Name = "resultsButton";
 			resultsButton.Size = new Size(90, 24);
 			resultsButton.TabIndex = 4;
-			resultsButton.Text = "Results >>";
+			resultsButton.Text = Resources.GetString("ResultsButton");
 			//
 			// closeButton
 			//
@@ -285,7 +285,7 @@ namespace Talrelor.DALLENOR
 			closeButton.Name = "closeButton";
 			closeButton.Size = new Size(90, 24);
 			closeButton.TabIndex = 5;
-			closeButton.Text = "Close";
+			closeButton.Text = Resources.GetString("Close");
 			//
 			// resultsPanel
 			//
@@ -318,7 +318,7 @@ namespace Talrelor.DALLENOR
 			resultsHeading.Offline = false;
 			resultsHeading.Size = new Size(200, 20);
 			resultsHeading.TabIndex = 0;
-			resultsHeading.Text = "Results";
+			resultsHeading.Text = Resources.GetString("Results");
 			resultsHeading.WordWrap = false;
 			//
 			// resultLabel
@@ -335,7 +335,7 @@ namespace Talrelor.DALLENOR
 			resultLabel.Offline = false;
 			resultLabel.Size = new Size(120, 20);
 			resultLabel.TabIndex = 1;
-			resultLabel.Text = "Passed:";
+			resultLabel.Text = Resources.GetString("Passed");
 			resultLabel.WordWrap = false;
 			//
 			// resultPassed
@@ -368,7 +368,7 @@ namespace Talrelor.DALLENOR
 			noiseLabel.Offline = false;
 			noiseLabel.Size = new Size(120, 20);
 			noiseLabel.TabIndex = 3;
-			noiseLabel.Text = "Noise:";
+			noiseLabel.Text = Resources.GetString("ELSDNoiseAndDrift_Noise");
 			noiseLabel.WordWrap = false;
 			//
 			// noiseValue
@@ -401,7 +401,7 @@ namespace Talrelor.DALLENOR
 			driftLabel.Offline = false;
 			driftLabel.Size = new Size(120, 20);
 			driftLabel.TabIndex = 5;
-			driftLabel.Text = "Drift:";
+			driftLabel.Text = Resources.GetString("ELSDNoiseAndDrift_Drift");
 			driftLabel.WordWrap = false;
 			//
 			// driftValue
@@ -428,7 +428,7 @@ namespace Talrelor.DALLENOR
 			printButton.Name = "printButton";
 			printButton.Size = new Size(90, 24);
 			printButton.TabIndex = 7;
-			printButton.Text = "Print";
+			printButton.Text = Resources.GetString("Print");
 			printButton.Click += new System.EventHandler(printButton_Click);
 			//
 			// ELSDAnalogNoiseAndDrift
@@ -448,7 +448,7 @@ namespace Talrelor.DALLENOR
 			Name = "ELSDAnalogNoiseAndDrift";
 			ShowInTaskbar = false;
 			StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			Text = "Noise and Drift Test";
+			Text = Resources.GetString("ELSDNoiseAndDrift");
 			((System.ComponentModel.ISupportInitialize)(runtimeCounter)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(runtimeLabel)).EndInit();
 			resultsPanel.ResumeLayout(false);

@@ -21,8 +21,7 @@ namespace Talrelor.DALLENOR
 		private ConsoleLabel referenceEnergyLabel;
 		private ConsoleLabel referenceEnergy;
 		private System.Windows.Forms.Button closeButton;
-		private System.Windows.Forms.Timer refreshTimer;
-		private System.ComponentModel.IContainer components = null;
+		private RealtimeThread realtimeThread;
 		private IRemoteELSD iRemoteELSD;
 
 		#endregion
@@ -35,6 +34,12 @@ namespace Talrelor.DALLENOR
 			{
 				InitializeComponent();
 				iRemoteELSD = remoteELSD;
+
+				// GetStatusThread reads the detector on the worker side and DisplayStatusData shows
+				// it on this form's thread.
+				realtimeThread = new RealtimeThread(this);
+				realtimeThread.RealTimeThreadEvent += this.GetStatusThread;
+				realtimeThread.DisplayStatusDataEvent += this.DisplayStatusData;
 			}
 			catch (System.Exception)
 			{
@@ -45,27 +50,32 @@ namespace Talrelor.DALLENOR
 
 		#region Operations
 
-		protected override void Dispose(bool disposing)
+		private void GetStatusThread(out object statusObject)
 		{
-			if (disposing)
+			statusObject = null;
+			try
 			{
-				if (components != null)
-				{
-					components.Dispose();
-				}
+				float offsetValue;
+				float sampleEnergyValue;
+				float referenceEnergyValue;
+				iRemoteELSD.GetAutoZeroOffsets(out offsetValue, out sampleEnergyValue, out referenceEnergyValue);
+				statusObject = new float[] { offsetValue, sampleEnergyValue, referenceEnergyValue };
 			}
-			base.Dispose(disposing);
+			catch (Exception ex)
+			{
+				TraceLog.WriteException(ex);
+			}
 		}
 
-		private void UpdateValues()
+		private void DisplayStatusData(object statusObject)
 		{
-			float offsetValue;
-			float sampleEnergyValue;
-			float referenceEnergyValue;
-			iRemoteELSD.GetAutoZeroOffsets(out offsetValue, out sampleEnergyValue, out referenceEnergyValue);
-			this.offset.Text = offsetValue.ToString("0.000");
-			this.sampleEnergy.Text = sampleEnergyValue.ToString("0.0");
-			this.referenceEnergy.Text = referenceEnergyValue.ToString("0.0");
+			float[] values = statusObject as float[];
+			if (values != null)
+			{
+				this.offset.Text = values[0].ToString("0.000");
+				this.sampleEnergy.Text = values[1].ToString("0.0");
+				this.referenceEnergy.Text = values[2].ToString("0.0");
+			}
 		}
 
 		#endregion
@@ -74,7 +84,6 @@ namespace Talrelor.DALLENOR
 
 		private void InitializeComponent()
 		{
-			this.components = new System.ComponentModel.Container();
 			this.offsetLabel = new ConsoleLabel();
 			this.offset = new ConsoleLabel();
 			this.sampleEnergyLabel = new ConsoleLabel();
@@ -82,7 +91,6 @@ namespace Talrelor.DALLENOR
 			this.referenceEnergyLabel = new ConsoleLabel();
 			this.referenceEnergy = new ConsoleLabel();
 			this.closeButton = new System.Windows.Forms.Button();
-			this.refreshTimer = new System.Windows.Forms.Timer(this.components);
 			((System.ComponentModel.ISupportInitialize)(this.offsetLabel)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.offset)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.sampleEnergyLabel)).BeginInit();
@@ -105,7 +113,7 @@ namespace Talrelor.DALLENOR
 			this.offsetLabel.Offline = false;
 			this.offsetLabel.Size = new System.Drawing.Size(140, 20);
 			this.offsetLabel.TabIndex = 0;
-			this.offsetLabel.Text = "Auto zero offset:";
+			this.offsetLabel.Text = Resources.GetString("ELSDAutoZeroOffsets_Offset");
 			this.offsetLabel.WordWrap = false;
 			//
 			// offset
@@ -138,7 +146,7 @@ namespace Talrelor.DALLENOR
 			this.sampleEnergyLabel.Offline = false;
 			this.sampleEnergyLabel.Size = new System.Drawing.Size(140, 20);
 			this.sampleEnergyLabel.TabIndex = 2;
-			this.sampleEnergyLabel.Text = "Sample energy:";
+			this.sampleEnergyLabel.Text = Resources.GetString("ELSDCalibratePmtSetup_SampleEnergy");
 			this.sampleEnergyLabel.WordWrap = false;
 			//
 			// sampleEnergy
@@ -171,7 +179,7 @@ namespace Talrelor.DALLENOR
 			this.referenceEnergyLabel.Offline = false;
 			this.referenceEnergyLabel.Size = new System.Drawing.Size(140, 20);
 			this.referenceEnergyLabel.TabIndex = 4;
-			this.referenceEnergyLabel.Text = "Reference energy:";
+			this.referenceEnergyLabel.Text = Resources.GetString("ELSDAutoZeroOffsets_ReferenceEnergy");
 			this.referenceEnergyLabel.WordWrap = false;
 			//
 			// referenceEnergy
@@ -197,12 +205,7 @@ namespace Talrelor.DALLENOR
 			this.closeButton.Name = "closeButton";
 			this.closeButton.Size = new System.Drawing.Size(75, 23);
 			this.closeButton.TabIndex = 6;
-			this.closeButton.Text = "Close";
-			//
-			// refreshTimer
-			//
-			this.refreshTimer.Interval = 1000;
-			this.refreshTimer.Tick += new System.EventHandler(this.refreshTimer_Tick);
+			this.closeButton.Text = Resources.GetString("Close");
 			//
 			// ELSDAutoZeroOffsets
 			//
@@ -223,7 +226,7 @@ namespace Talrelor.DALLENOR
 			this.Name = "ELSDAutoZeroOffsets";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "Auto Zero Offsets";
+			this.Text = Resources.GetString("Menu_AutoZeroOffsets");
 			this.Load += new System.EventHandler(this.ELSDAutoZeroOffsets_Load);
 			((System.ComponentModel.ISupportInitialize)(this.offsetLabel)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.offset)).EndInit();
@@ -240,13 +243,7 @@ namespace Talrelor.DALLENOR
 
 		private void ELSDAutoZeroOffsets_Load(object sender, System.EventArgs e)
 		{
-			UpdateValues();
-			this.refreshTimer.Enabled = true;
-		}
-
-		private void refreshTimer_Tick(object sender, System.EventArgs e)
-		{
-			UpdateValues();
+			realtimeThread.EnableUpdates = true;
 		}
 
 		#endregion

@@ -211,7 +211,7 @@ namespace Talrelor.DALLENOR
 			runtimeLabel.Offline = false;
 			runtimeLabel.Size = new Size(80, 20);
 			runtimeLabel.TabIndex = 1;
-			runtimeLabel.Text = "Run time:";
+			runtimeLabel.Text = Resources.GetString("RunTime");
 			runtimeLabel.WordWrap = false;
 			//
 			// runtimeCounter
@@ -270,7 +270,7 @@ namespace Talrelor.DALLENOR
 			resultsButton.Name = "resultsButton";
 			resultsButton.Size = new Size(90, 24);
 			resultsButton.TabIndex = 4;
-			resultsButton.Text = "Results >>";
+			resultsButton.Text = Resources.GetString("ResultsButton");
 			//
 			// closeButton
 			//
@@ -278,7 +278,7 @@ namespace Talrelor.DALLENOR
 			closeButton.Name = "closeButton";
 			closeButton.Size = new Size(90, 24);
 			closeButton.TabIndex = 5;
-			closeButton.Text = "Close";
+			closeButton.Text = Resources.GetString("Close");
 			//
 			// resultsPanel
 			//
@@ -311,7 +311,7 @@ namespace Talrelor.DALLENOR
 			resultsHeading.Offline = false;
 			resultsHeading.Size = new Size(200, 20);
 			resultsHeading.TabIndex = 0;
-			resultsHeading.Text = "Results";
+			resultsHeading.Text = Resources.GetString("Results");
 			resultsHeading.WordWrap = false;
 			//
 			// resultLabel
@@ -328,7 +328,7 @@ namespace Talrelor.DALLENOR
 			resultLabel.Offline = false;
 			resultLabel.Size = new Size(120, 20);
 			resultLabel.TabIndex = 1;
-			resultLabel.Text = "Passed:";
+			resultLabel.Text = Resources.GetString("Passed");
 			resultLabel.WordWrap = false;
 			//
 			// resultPassed
@@ -361,7 +361,7 @@ namespace Talrelor.DALLENOR
 			sampleEnergyLabel.Offline = false;
 			sampleEnergyLabel.Size = new Size(120, 20);
 			sampleEnergyLabel.TabIndex = 3;
-			sampleEnergyLabel.Text = "Sample energy:";
+			sampleEnergyLabel.Text = Resources.GetString("ELSDCalibratePmtSetup_SampleEnergy");
 			sampleEnergyLabel.WordWrap = false;
 			//
 			// sampleEnergyValue
@@ -394,7 +394,7 @@ namespace Talrelor.DALLENOR
 			factorLabel.Offline = false;
 			factorLabel.Size = new Size(120, 20);
 			factorLabel.TabIndex = 5;
-			factorLabel.Text = "Factor:";
+			factorLabel.Text = Resources.GetString("ELSDPmtCoefficients_Factor");
 			factorLabel.WordWrap = false;
 			//
 			// factorValue
@@ -421,7 +421,7 @@ namespace Talrelor.DALLENOR
 			printButton.Name = "printButton";
 			printButton.Size = new Size(90, 24);
 			printButton.TabIndex = 7;
-			printButton.Text = "Print";
+			printButton.Text = Resources.GetString("Print");
 			printButton.Click += new System.EventHandler(printButton_Click);
 			//
 			// ELSDCalibratePmtForm
@@ -441,7 +441,7 @@ namespace Talrelor.DALLENOR
 			Name = "ELSDCalibratePmtForm";
 			ShowInTaskbar = false;
 			StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			Text = "Calibrate PMT";
+			Text = Resources.GetString("ELSDCalibratePmt_Caption");
 			Deactivate += new System.EventHandler(ELSDCalibratePmtForm_Deactivate);
 			Activated += new System.EventHandler(ELSDCalibratePmtForm_Activated);
 			((System.ComponentModel.ISupportInitialize)(runtimeCounter)).EndInit();

@@ -21,7 +21,6 @@ namespace Talrelor.DALLENOR
 		private System.Windows.Forms.Button okButton;
 		private System.Windows.Forms.Button cancelButton;
 		private ParameterToolbar parameterToolbar1;
-		private System.ComponentModel.IContainer components = null;
 		private string filename;
 		private string keyword;
 		private IRemoteELSD iRemoteELSD;
@@ -40,22 +39,6 @@ namespace Talrelor.DALLENOR
 			catch (System.Exception)
 			{
 			}
-		}
-
-		#endregion
-
-		#region Operations
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing)
-			{
-				if (components != null)
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose(disposing);
 		}
 
 		#endregion
@@ -90,7 +73,7 @@ namespace Talrelor.DALLENOR
 			this.lampHoursLabel.Offline = false;
 			this.lampHoursLabel.Size = new System.Drawing.Size(120, 20);
 			this.lampHoursLabel.TabIndex = 0;
-			this.lampHoursLabel.Text = "Lamp hours:";
+			this.lampHoursLabel.Text = Resources.GetString("ELSDSystemInfo_LampHours");
 			this.lampHoursLabel.WordWrap = false;
 			//
 			// lampHours
@@ -123,7 +106,7 @@ namespace Talrelor.DALLENOR
 			this.steps.Offline = false;
 			this.steps.Size = new System.Drawing.Size(294, 104);
 			this.steps.TabIndex = 2;
-			this.steps.Text = "1. Turn the lamp off and let it cool.\r\n2. Remove the old lamp.\r\n3. Install the new lamp.\r\n4. Click OK to confirm that the lamp was replaced; the lamp hours are set to zero. Click Cancel to leave them.";
+			this.steps.Text = Resources.GetString("ELSDChangeLamp_Steps");
 			this.steps.WordWrap = true;
 			//
 			// okButton
@@ -131,12 +114,11 @@ namespace Talrelor.DALLENOR
 			this.okButton.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.okButton.ForeColor = System.Drawing.Color.FromArgb(239, 239, 222);
-			this.okButton.Location = new System.Drawing.Point(150, 156);
+			this.okButton.Location = new System.Drawing.Point(12, 220);
 			this.okButton.Name = "okButton";
 			this.okButton.Size = new System.Drawing.Size(75, 23);
 			this.okButton.TabIndex = 3;
 			this.okButton.TabStop = false;
-			this.okButton.Text = "OK";
 			this.okButton.Click += new System.EventHandler(this.okButton_Click);
 			//
 			// cancelButton
@@ -145,12 +127,11 @@ namespace Talrelor.DALLENOR
 			this.cancelButton.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.cancelButton.ForeColor = System.Drawing.Color.FromArgb(239, 239, 222);
-			this.cancelButton.Location = new System.Drawing.Point(231, 156);
+			this.cancelButton.Location = new System.Drawing.Point(93, 220);
 			this.cancelButton.Name = "cancelButton";
 			this.cancelButton.Size = new System.Drawing.Size(75, 23);
 			this.cancelButton.TabIndex = 4;
 			this.cancelButton.TabStop = false;
-			this.cancelButton.Text = "Cancel";
 			this.cancelButton.Click += new System.EventHandler(this.cancelButton_Click);
 			//
 			// parameterToolbar1
@@ -182,7 +163,7 @@ namespace Talrelor.DALLENOR
 			this.Name = "ELSDChangeLamp";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "Change Lamp";
+			this.Text = Resources.GetString("ELSDChangeLamp_Caption");
 			this.Load += new System.EventHandler(this.ELSDChangeLamp_Load);
 			this.Deactivate += new System.EventHandler(this.ELSDChangeLamp_Deactivate);
 			this.Activated += new System.EventHandler(this.ELSDChangeLamp_Activated);

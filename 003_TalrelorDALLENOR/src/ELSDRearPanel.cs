@@ -20,8 +20,7 @@ namespace Talrelor.DALLENOR
 		private ConsoleLabel lampOutputLabel;
 		private ConsoleLabel lampOutput;
 		private System.Windows.Forms.Button closeButton;
-		private System.Windows.Forms.Timer refreshTimer;
-		private System.ComponentModel.IContainer components = null;
+		private RealtimeThread realtimeThread;
 		private IRemoteELSD iRemoteELSD;
 
 		#endregion
@@ -34,6 +33,12 @@ namespace Talrelor.DALLENOR
 			{
 				InitializeComponent();
 				iRemoteELSD = remoteELSD;
+
+				// GetStatusThread reads the detector on the worker side and DisplayStatusData shows
+				// it on this form's thread.
+				realtimeThread = new RealtimeThread(this);
+				realtimeThread.RealTimeThreadEvent += this.GetStatusThread;
+				realtimeThread.DisplayStatusDataEvent += this.DisplayStatusData;
 			}
 			catch (System.Exception)
 			{
@@ -44,25 +49,30 @@ namespace Talrelor.DALLENOR
 
 		#region Operations
 
-		protected override void Dispose(bool disposing)
+		private void GetStatusThread(out object statusObject)
 		{
-			if (disposing)
+			statusObject = null;
+			try
 			{
-				if (components != null)
-				{
-					components.Dispose();
-				}
+				string rearPanelXml;
+				iRemoteELSD.GetRearPanel(out rearPanelXml);
+				statusObject = rearPanelXml;
 			}
-			base.Dispose(disposing);
+			catch (Exception ex)
+			{
+				TraceLog.WriteException(ex);
+			}
 		}
 
-		private void UpdateValues()
+		private void DisplayStatusData(object statusObject)
 		{
-			string rearPanelXml;
-			iRemoteELSD.GetRearPanel(out rearPanelXml);
+			if (statusObject == null)
+			{
+				return;
+			}
 			XmlDocument rearPanel = new XmlDocument();
-			rearPanel.LoadXml(rearPanelXml);
-			this.analogOutput.Text = rearPanel.DocumentElement["AnalogOutput"].InnerText + " mV";
+			rearPanel.LoadXml((string)statusObject);
+			this.analogOutput.Text = rearPanel.DocumentElement["AnalogOutput"].InnerText + Resources.GetString("Millivolts");
 			this.lampOutput.Text = rearPanel.DocumentElement["Lamp"].InnerText;
 		}
 
@@ -72,13 +82,11 @@ namespace Talrelor.DALLENOR
 
 		private void InitializeComponent()
 		{
-			this.components = new System.ComponentModel.Container();
 			this.analogOutputLabel = new ConsoleLabel();
 			this.analogOutput = new ConsoleLabel();
 			this.lampOutputLabel = new ConsoleLabel();
 			this.lampOutput = new ConsoleLabel();
 			this.closeButton = new System.Windows.Forms.Button();
-			this.refreshTimer = new System.Windows.Forms.Timer(this.components);
 			((System.ComponentModel.ISupportInitialize)(this.analogOutputLabel)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.analogOutput)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.lampOutputLabel)).BeginInit();
@@ -99,7 +107,7 @@ namespace Talrelor.DALLENOR
 			this.analogOutputLabel.Offline = false;
 			this.analogOutputLabel.Size = new System.Drawing.Size(140, 20);
 			this.analogOutputLabel.TabIndex = 0;
-			this.analogOutputLabel.Text = "Analog output:";
+			this.analogOutputLabel.Text = Resources.GetString("ELSDRearPanel_AnalogOutput");
 			this.analogOutputLabel.WordWrap = false;
 			//
 			// analogOutput
@@ -132,7 +140,7 @@ namespace Talrelor.DALLENOR
 			this.lampOutputLabel.Offline = false;
 			this.lampOutputLabel.Size = new System.Drawing.Size(140, 20);
 			this.lampOutputLabel.TabIndex = 2;
-			this.lampOutputLabel.Text = "Lamp output:";
+			this.lampOutputLabel.Text = Resources.GetString("ELSDRearPanel_LampOutput");
 			this.lampOutputLabel.WordWrap = false;
 			//
 			// lampOutput
@@ -158,12 +166,7 @@ namespace Talrelor.DALLENOR
 			this.closeButton.Name = "closeButton";
 			this.closeButton.Size = new System.Drawing.Size(75, 23);
 			this.closeButton.TabIndex = 4;
-			this.closeButton.Text = "Close";
-			//
-			// refreshTimer
-			//
-			this.refreshTimer.Interval = 1000;
-			this.refreshTimer.Tick += new System.EventHandler(this.refreshTimer_Tick);
+			this.closeButton.Text = Resources.GetString("Close");
 			//
 			// ELSDRearPanel
 			//
@@ -182,7 +185,7 @@ namespace Talrelor.DALLENOR
 			this.Name = "ELSDRearPanel";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "Rear Panel";
+			this.Text = Resources.GetString("ELSDRearPanel_Caption");
 			this.Load += new System.EventHandler(this.ELSDRearPanel_Load);
 			((System.ComponentModel.ISupportInitialize)(this.analogOutputLabel)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.analogOutput)).EndInit();
@@ -197,13 +200,7 @@ namespace Talrelor.DALLENOR
 
 		private void ELSDRearPanel_Load(object sender, System.EventArgs e)
 		{
-			UpdateValues();
-			this.refreshTimer.Enabled = true;
-		}
-
-		private void refreshTimer_Tick(object sender, System.EventArgs e)
-		{
-			UpdateValues();
+			realtimeThread.EnableUpdates = true;
 		}
 
 		#endregion

@@ -430,7 +430,7 @@ namespace Talrelor.DALLENOR
 
 		/// <summary>
 		/// The actual and set point temperature of a channel; a set point of "-1.0" means off and
-		/// (nebulizer) "-2.0" cooling.
+		/// (nebulizer) "-2.0" cooling, while any other nebulizer set point is a power level.
 		/// </summary>
 		private static string Temperature(XmlNode root, string channel)
 		{
@@ -439,6 +439,8 @@ namespace Talrelor.DALLENOR
 				setPoint = Resources.GetString("ELSD_Off");
 			else if (setPoint == "-2.0")
 				setPoint = Resources.GetString("ELSD_Cooling");
+			else if (channel == "Nebulizer")
+				setPoint = String.Format(Resources.GetString("ELSDSchematic_PowerLevel"), setPoint);
 			return String.Format(Resources.GetString("ELSDSchematic_Temperature"), root[channel + "ActualTemperature"].InnerText, setPoint);
 		}
 

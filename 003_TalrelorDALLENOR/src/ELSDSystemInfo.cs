@@ -59,22 +59,6 @@ namespace Talrelor.DALLENOR
 
 		#region Windows Form Designer generated code
 
-		private void InitializeLabel(ConsoleLabel label, string name, FontStyleType fontStyle, int x, int y, int width)
-		{
-			label.BackColor = System.Drawing.Color.FromArgb(213, 223, 238);
-			label.ConsoleBackStyle = BackgroundStyleType.Panel;
-			label.ConsoleFontStyle = fontStyle;
-			label.DecimalPlaces = -1;
-			label.Exclusive = false;
-			label.ForeColor = System.Drawing.Color.Navy;
-			label.Location = new System.Drawing.Point(x, y);
-			label.Name = name;
-			label.NumericFormat = ConsoleLabel.NumericFormatEnum.Fixed;
-			label.Offline = false;
-			label.Size = new System.Drawing.Size(width, 20);
-			label.WordWrap = false;
-		}
-
 		private void InitializeComponent()
 		{
 			this.nameLabel = new ConsoleLabel();
@@ -103,22 +87,145 @@ namespace Talrelor.DALLENOR
 			((System.ComponentModel.ISupportInitialize)(this.parameterToolbar1)).BeginInit();
 			this.SuspendLayout();
 			//
-			// labels
+			// nameLabel
 			//
-			InitializeLabel(this.nameLabel, "nameLabel", FontStyleType.Label, 8, 8, 130);
+			this.nameLabel.BackColor = System.Drawing.Color.FromArgb(213, 223, 238);
+			this.nameLabel.ConsoleBackStyle = BackgroundStyleType.Panel;
+			this.nameLabel.ConsoleFontStyle = FontStyleType.Label;
+			this.nameLabel.DecimalPlaces = -1;
+			this.nameLabel.Exclusive = false;
+			this.nameLabel.ForeColor = System.Drawing.Color.Navy;
+			this.nameLabel.Location = new System.Drawing.Point(8, 8);
+			this.nameLabel.Name = "nameLabel";
+			this.nameLabel.NumericFormat = ConsoleLabel.NumericFormatEnum.Fixed;
+			this.nameLabel.Offline = false;
+			this.nameLabel.Size = new System.Drawing.Size(130, 20);
 			this.nameLabel.Text = Resources.GetString("ELSDSystemInfo_Name");
-			InitializeLabel(this.moduleName, "moduleName", FontStyleType.Value, 144, 8, 130);
-			InitializeLabel(this.typeLabel, "typeLabel", FontStyleType.Label, 8, 32, 130);
+			this.nameLabel.WordWrap = false;
+			//
+			// moduleName
+			//
+			this.moduleName.BackColor = System.Drawing.Color.FromArgb(213, 223, 238);
+			this.moduleName.ConsoleBackStyle = BackgroundStyleType.Panel;
+			this.moduleName.ConsoleFontStyle = FontStyleType.Value;
+			this.moduleName.DecimalPlaces = -1;
+			this.moduleName.Exclusive = false;
+			this.moduleName.ForeColor = System.Drawing.Color.Navy;
+			this.moduleName.Location = new System.Drawing.Point(144, 8);
+			this.moduleName.Name = "moduleName";
+			this.moduleName.NumericFormat = ConsoleLabel.NumericFormatEnum.Fixed;
+			this.moduleName.Offline = false;
+			this.moduleName.Size = new System.Drawing.Size(130, 20);
+			this.moduleName.WordWrap = false;
+			//
+			// typeLabel
+			//
+			this.typeLabel.BackColor = System.Drawing.Color.FromArgb(213, 223, 238);
+			this.typeLabel.ConsoleBackStyle = BackgroundStyleType.Panel;
+			this.typeLabel.ConsoleFontStyle = FontStyleType.Label;
+			this.typeLabel.DecimalPlaces = -1;
+			this.typeLabel.Exclusive = false;
+			this.typeLabel.ForeColor = System.Drawing.Color.Navy;
+			this.typeLabel.Location = new System.Drawing.Point(8, 32);
+			this.typeLabel.Name = "typeLabel";
+			this.typeLabel.NumericFormat = ConsoleLabel.NumericFormatEnum.Fixed;
+			this.typeLabel.Offline = false;
+			this.typeLabel.Size = new System.Drawing.Size(130, 20);
 			this.typeLabel.Text = Resources.GetString("ELSDSystemInfo_Type");
-			InitializeLabel(this.moduleType, "moduleType", FontStyleType.Value, 144, 32, 130);
-			InitializeLabel(this.serialNumberLabel, "serialNumberLabel", FontStyleType.Label, 8, 56, 130);
+			this.typeLabel.WordWrap = false;
+			//
+			// moduleType
+			//
+			this.moduleType.BackColor = System.Drawing.Color.FromArgb(213, 223, 238);
+			this.moduleType.ConsoleBackStyle = BackgroundStyleType.Panel;
+			this.moduleType.ConsoleFontStyle = FontStyleType.Value;
+			this.moduleType.DecimalPlaces = -1;
+			this.moduleType.Exclusive = false;
+			this.moduleType.ForeColor = System.Drawing.Color.Navy;
+			this.moduleType.Location = new System.Drawing.Point(144, 32);
+			this.moduleType.Name = "moduleType";
+			this.moduleType.NumericFormat = ConsoleLabel.NumericFormatEnum.Fixed;
+			this.moduleType.Offline = false;
+			this.moduleType.Size = new System.Drawing.Size(130, 20);
+			this.moduleType.WordWrap = false;
+			//
+			// serialNumberLabel
+			//
+			this.serialNumberLabel.BackColor = System.Drawing.Color.FromArgb(213, 223, 238);
+			this.serialNumberLabel.ConsoleBackStyle = BackgroundStyleType.Panel;
+			this.serialNumberLabel.ConsoleFontStyle = FontStyleType.Label;
+			this.serialNumberLabel.DecimalPlaces = -1;
+			this.serialNumberLabel.Exclusive = false;
+			this.serialNumberLabel.ForeColor = System.Drawing.Color.Navy;
+			this.serialNumberLabel.Location = new System.Drawing.Point(8, 56);
+			this.serialNumberLabel.Name = "serialNumberLabel";
+			this.serialNumberLabel.NumericFormat = ConsoleLabel.NumericFormatEnum.Fixed;
+			this.serialNumberLabel.Offline = false;
+			this.serialNumberLabel.Size = new System.Drawing.Size(130, 20);
 			this.serialNumberLabel.Text = Resources.GetString("ELSDSystemInfo_SerialNumber");
-			InitializeLabel(this.serialNumber, "serialNumber", FontStyleType.Value, 144, 56, 130);
-			InitializeLabel(this.lampHoursLabel, "lampHoursLabel", FontStyleType.Label, 8, 80, 130);
+			this.serialNumberLabel.WordWrap = false;
+			//
+			// serialNumber
+			//
+			this.serialNumber.BackColor = System.Drawing.Color.FromArgb(213, 223, 238);
+			this.serialNumber.ConsoleBackStyle = BackgroundStyleType.Panel;
+			this.serialNumber.ConsoleFontStyle = FontStyleType.Value;
+			this.serialNumber.DecimalPlaces = -1;
+			this.serialNumber.Exclusive = false;
+			this.serialNumber.ForeColor = System.Drawing.Color.Navy;
+			this.serialNumber.Location = new System.Drawing.Point(144, 56);
+			this.serialNumber.Name = "serialNumber";
+			this.serialNumber.NumericFormat = ConsoleLabel.NumericFormatEnum.Fixed;
+			this.serialNumber.Offline = false;
+			this.serialNumber.Size = new System.Drawing.Size(130, 20);
+			this.serialNumber.WordWrap = false;
+			//
+			// lampHoursLabel
+			//
+			this.lampHoursLabel.BackColor = System.Drawing.Color.FromArgb(213, 223, 238);
+			this.lampHoursLabel.ConsoleBackStyle = BackgroundStyleType.Panel;
+			this.lampHoursLabel.ConsoleFontStyle = FontStyleType.Label;
+			this.lampHoursLabel.DecimalPlaces = -1;
+			this.lampHoursLabel.Exclusive = false;
+			this.lampHoursLabel.ForeColor = System.Drawing.Color.Navy;
+			this.lampHoursLabel.Location = new System.Drawing.Point(8, 80);
+			this.lampHoursLabel.Name = "lampHoursLabel";
+			this.lampHoursLabel.NumericFormat = ConsoleLabel.NumericFormatEnum.Fixed;
+			this.lampHoursLabel.Offline = false;
+			this.lampHoursLabel.Size = new System.Drawing.Size(130, 20);
 			this.lampHoursLabel.Text = Resources.GetString("ELSDSystemInfo_LampHours");
-			InitializeLabel(this.lampHours, "lampHours", FontStyleType.Value, 144, 80, 130);
-			InitializeLabel(this.newSerialNumberLabel, "newSerialNumberLabel", FontStyleType.Label, 8, 114, 130);
+			this.lampHoursLabel.WordWrap = false;
+			//
+			// lampHours
+			//
+			this.lampHours.BackColor = System.Drawing.Color.FromArgb(213, 223, 238);
+			this.lampHours.ConsoleBackStyle = BackgroundStyleType.Panel;
+			this.lampHours.ConsoleFontStyle = FontStyleType.Value;
+			this.lampHours.DecimalPlaces = -1;
+			this.lampHours.Exclusive = false;
+			this.lampHours.ForeColor = System.Drawing.Color.Navy;
+			this.lampHours.Location = new System.Drawing.Point(144, 80);
+			this.lampHours.Name = "lampHours";
+			this.lampHours.NumericFormat = ConsoleLabel.NumericFormatEnum.Fixed;
+			this.lampHours.Offline = false;
+			this.lampHours.Size = new System.Drawing.Size(130, 20);
+			this.lampHours.WordWrap = false;
+			//
+			// newSerialNumberLabel
+			//
+			this.newSerialNumberLabel.BackColor = System.Drawing.Color.FromArgb(213, 223, 238);
+			this.newSerialNumberLabel.ConsoleBackStyle = BackgroundStyleType.Panel;
+			this.newSerialNumberLabel.ConsoleFontStyle = FontStyleType.Label;
+			this.newSerialNumberLabel.DecimalPlaces = -1;
+			this.newSerialNumberLabel.Exclusive = false;
+			this.newSerialNumberLabel.ForeColor = System.Drawing.Color.Navy;
+			this.newSerialNumberLabel.Location = new System.Drawing.Point(8, 114);
+			this.newSerialNumberLabel.Name = "newSerialNumberLabel";
+			this.newSerialNumberLabel.NumericFormat = ConsoleLabel.NumericFormatEnum.Fixed;
+			this.newSerialNumberLabel.Offline = false;
+			this.newSerialNumberLabel.Size = new System.Drawing.Size(130, 20);
 			this.newSerialNumberLabel.Text = Resources.GetString("ELSDSystemInfo_NewSerialNumber");
+			this.newSerialNumberLabel.WordWrap = false;
 			//
 			// newSerialNumber
 			//

@@ -23,7 +23,6 @@ namespace Talrelor.DALLENOR
 		private ConsoleLabel temperatureUnits;
 		private float setPointData = -1.0f;
 		private float limitData;
-		private string channel;
 		private string filename;
 		private string keyword;
 		private System.Windows.Forms.Button okButton;
@@ -163,7 +162,7 @@ namespace Talrelor.DALLENOR
 			this.Controls.Add(this.temperatureUnits);
 			// A caption before the client size: a form without control box or caption has no title
 			// bar, and a title bar that appears later takes its height from the client area.
-			this.Text = String.Format(Resources.GetString("ELSDTemperatures_Caption"), "");
+			this.Text = Resources.GetString("ELSDName");
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.ClientSize = new System.Drawing.Size(232, 80);
 			this.MaximizeBox = false;
@@ -302,10 +301,8 @@ namespace Talrelor.DALLENOR
 		/// </summary>
 		public string TemperatureChannel
 		{
-			get { return channel; }
 			set
 			{
-				channel = value;
 				this.Text = String.Format(Resources.GetString("ELSDTemperatures_Caption"), value);
 				this.temperatureLabel.Text = value + Resources.GetString("COLUMN");
 			}
