@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -53,6 +54,25 @@ namespace Talrelor.DALLENOR.Tests
     {
       dialog.Controls[box].Text = text;
       ((Button)dialog.Controls["okButton"]).PerformClick();
+    }
+
+    static void XdoTool(string command)
+    {
+      Process xdotool = Process.Start(new ProcessStartInfo("xdotool", command) { UseShellExecute = false });
+      Until(() => xdotool.HasExited);
+      for (int i = 0; i < 10; i++, Thread.Sleep(30))
+        Application.DoEvents();
+    }
+
+    /// <summary>
+    /// Right-clicks the control as the user does, on the display that the tests run on, and
+    /// clicks the item of the menu that opens that far below the pointer.
+    /// </summary>
+    static void MenuItem(Control control, int below)
+    {
+      Point at = control.PointToScreen(new Point(10, 10));
+      XdoTool("mousemove " + at.X + " " + at.Y + " click 3");
+      XdoTool("mousemove " + (at.X + 20) + " " + (at.Y + below) + " click 1");
     }
 
     static Form Show(ConsoleHost host, string name)
@@ -170,11 +190,11 @@ namespace Talrelor.DALLENOR.Tests
       elsd.ColumnHeaterPresentState = false;
       elsd.Lamp = SimulatedELSD.LampOn;
       elsd.GasPressureSetPoint = 40F;
-      elsd.NebulizerSetPoint = -2F;
+      elsd.NebulizerSetPoint = 40F;
       Form schematic = Show(host, "Interactive Display");
       Until(() => Find(schematic, "lampValue").Text == "On");
       Assert.Equal("40.00 psi (set point 40.00)", Find(schematic, "gasValue").Text);
-      Assert.Equal("12.0 °C (set point Cooling)", Find(schematic, "nebulizerValue").Text);
+      Assert.Equal("42.0 °C (set point 40.0 %)", Find(schematic, "nebulizerValue").Text);
       Assert.Equal(LED.Mode.On, ((ConsoleStatusLED)Find(schematic, "lampLed")).Mode);
       Assert.False(Find(schematic, "columnLabel").Visible);
       host.Close();
@@ -208,19 +228,15 @@ namespace Talrelor.DALLENOR.Tests
       ELSDControlPanel panel = Of<ELSDControlPanel>(host.SystemPage);
       Until(() => Find(panel, "stateText").Text == "Ready");
       Assert.Equal("0.800", Find(panel, "signal").Text);
-      typeof(Control).GetMethod("OnMouseUp", Private).Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0) });
-      object popup = panel.GetType().GetField("popup", Private).GetValue(panel);
-      ContextMenuStrip menu = (ContextMenuStrip)popup.GetType().GetField("strip", Private).GetValue(popup);
-      Item(menu.Items, "Auto Zero").PerformClick();
-      Assert.Equal(0F, elsd.CurrentSignal);
+      MenuItem(panel, 13);
+      Until(() => Find(panel, "signal").Text == "0.000");
       elsd.State = "Error";
-      Item(menu.Items, "Reset ELS Detector").PerformClick();
+      MenuItem(panel, 42);
       Assert.Equal("Ready", elsd.State);
-      Item(menu.Items, "Help").PerformClick();
+      MenuItem(panel, 64);
       string file = null, topic = null;
       F1HelpFilter.GetHelpID(ref file, ref topic);
       Assert.Equal("acqelsd.chm", file);
-      menu.Close();
       Assert.True(Find(panel, "columnHeaterPanel").Visible);
       elsd.ColumnHeaterPresentState = false;
       Control noHeater = host.FormManager.ControlPanel;
@@ -242,7 +258,9 @@ namespace Talrelor.DALLENOR.Tests
       elsd.LampHours = 2000.5F;
       ELSDStatusControl status = Of<ELSDStatusControl>(host.SystemPage);
       Until(() => Find(status, "gasPressureSetPoint").Text == "40.000000");
-      Assert.Equal("The lamp has passed its hours threshold.", status.MaintenanceThresholdExceededText);
+      Until(() => host.MaintenanceWarning.Text == "The lamp has passed its hours threshold.");
+      elsd.LampHours = 1999F;
+      Until(() => host.MaintenanceWarning.Text == "");
       host.FormManager.UseLongName = true;
       Assert.Equal("ELSD\n #E09001", Find(host.FormManager.StatusControl, "consoleLabel1").Text);
       Assert.Equal("ACQ-ELSD#E09001", Find(host.FormManager.ControlPanel, "consoleTitle").Text);

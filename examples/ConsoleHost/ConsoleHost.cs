@@ -13,6 +13,7 @@ namespace Talrelor.DALLENOR
     public readonly ConsoleTreeView Navigator = new ConsoleTreeView();
     public readonly ConsoleToolBar SystemToolBar = new ConsoleToolBar(new Size(1200, 32), new ConsoleToolBar.ToolButton[] { ConsoleToolBar.ToolButton.Home });
     public readonly FlowLayoutPanel SystemPage = new FlowLayoutPanel();
+    public readonly Label MaintenanceWarning = new Label();
     readonly Timer timer = new Timer();
 
     public ConsoleHost(string consoleArgs)
@@ -52,6 +53,9 @@ namespace Talrelor.DALLENOR
         SystemPage.Controls.Add((Control)counter);
       foreach (LeakDetectorUserControl leakDetector in FormManager.LeakDetControls)
         SystemPage.Controls.Add(leakDetector);
+      MaintenanceWarning.AutoSize = true;
+      MaintenanceWarning.ForeColor = Color.Red;
+      SystemPage.Controls.Add(MaintenanceWarning);
 
       timer.Interval = 1000;
       timer.Tick += delegate
@@ -60,6 +64,7 @@ namespace Talrelor.DALLENOR
         status.UpdateControl();
         try
         {
+          MaintenanceWarning.Text = status.MaintenanceThresholdExceededText;
           foreach (ICounterControl counter in counters)
             counter.UpdateControl();
         }
