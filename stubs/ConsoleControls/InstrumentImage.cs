@@ -22,7 +22,6 @@ namespace Talrelor.DALLENOR
 		protected PictureBox[] leds;
 		protected Point[] ledLocations;
 
-		private readonly string moduleName;
 		private string toolTipText = "";
 		private LED.Mode[] modes;
 		private bool lit = true;
@@ -35,12 +34,6 @@ namespace Talrelor.DALLENOR
 
 		public InstrumentImage(string moduleName)
 		{
-			this.moduleName = moduleName;
-		}
-
-		public string ModuleName
-		{
-			get { return moduleName; }
 		}
 
 		public string ToolTipText
