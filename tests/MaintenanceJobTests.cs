@@ -124,6 +124,23 @@ namespace Talrelor.DALLENOR.Tests
       Assert.False(elsd.Exclusive);
     }
 
+    /// <summary>
+    /// Runs the PMT calibration from its setup, once the setup shows the sample energy, and
+    /// returns what the calibration dialog shows with the factor.
+    /// </summary>
+    string Calibrate(string sampleEnergy, string factor)
+    {
+      string results = null;
+      When("|" + sampleEnergy + "|Sample energy", setup => Press(setup, "OK"));
+      When("|" + factor, run =>
+      {
+        results = Texts(run);
+        Press(run, "Close");
+      });
+      Menu("Maintain", "Calibrate PMT...").PerformClick();
+      return results;
+    }
+
     [Fact]
     public void PmtCalibrationRunsAtGain1000FailsWithTooLittleEnergyAndPutsTheGainBackAlsoOnCancel()
     {
@@ -132,7 +149,7 @@ namespace Talrelor.DALLENOR.Tests
       elsd.LampEnergy = 1400F;
       Assert.False(Menu("Maintain", "Calibrate PMT...").Available);
       Menu("Troubleshoot", "Enter Service Mode").PerformClick();
-      string during = null, results = null;
+      string during = null;
       When("Sample energy", setup =>
       {
         during = elsd.Gain + " " + elsd.Exclusive;
@@ -143,26 +160,11 @@ namespace Talrelor.DALLENOR.Tests
       Assert.Equal(2.5F, elsd.Gain);
       Assert.False(elsd.Exclusive);
 
-      When("|1400.0|Sample energy", setup => Press(setup, "OK"));
-      When("|0.933", run =>
-      {
-        results = Texts(run);
-        Press(run, "Close");
-      });
-      Menu("Maintain", "Calibrate PMT...").PerformClick();
-      Assert.Contains("|Passed:|Yes|Sample energy:|1400.0|Factor:|0.933", results);
+      Assert.Contains("|Passed:|Yes|Sample energy:|1400.0|Factor:|0.933", Calibrate("1400.0", "0.933"));
       Assert.Equal(2.5F, elsd.Gain);
       Assert.False(elsd.Exclusive);
-
       elsd.LampEnergy = 600F;
-      When("|600.0|Sample energy", setup => Press(setup, "OK"));
-      When("|0.400", run =>
-      {
-        results = Texts(run);
-        Press(run, "Close");
-      });
-      Menu("Maintain", "Calibrate PMT...").PerformClick();
-      Assert.Contains("|Passed:|No|Sample energy:|600.0|Factor:|0.400", results);
+      Assert.Contains("|Passed:|No|Sample energy:|600.0|Factor:|0.400", Calibrate("600.0", "0.400"));
     }
 
     [Fact]

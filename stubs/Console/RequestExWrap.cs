@@ -1,5 +1,6 @@
 // Stand-in for the DALLENOR console's exclusive-access wrapper: runs a dialog while holding the
 // instrument exclusively.
+using System;
 using System.Windows.Forms;
 using Talrelor.DALLENOR.Remote;
 
@@ -18,7 +19,8 @@ namespace Talrelor.DALLENOR
 
     /// <summary>
     /// Shows the dialog modally if the instrument grants exclusive access (1), and releases it
-    /// afterwards; otherwise tells the user the instrument is in use.
+    /// afterwards (a connection lost meanwhile is written to the trace log); otherwise tells the
+    /// user the instrument is in use.
     /// </summary>
     public void Execute()
     {
@@ -35,7 +37,14 @@ namespace Talrelor.DALLENOR
       }
       finally
       {
-        instrument.ReleaseExclusive();
+        try
+        {
+          instrument.ReleaseExclusive();
+        }
+        catch (Exception ex)
+        {
+          TraceLog.WriteException(ex);
+        }
         dialog.Dispose();
       }
     }
