@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -228,6 +229,16 @@ namespace Talrelor.DALLENOR.Tests
       ELSDControlPanel panel = Of<ELSDControlPanel>(host.SystemPage);
       Until(() => Find(panel, "stateText").Text == "Ready");
       Assert.Equal("0.800", Find(panel, "signal").Text);
+      elsd.GasPressureSetPoint = 45.5F;
+      CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+      try
+      {
+        Until(() => Find(panel, "gasPressureSetPoint").Text == "45,500000");
+      }
+      finally
+      {
+        CultureInfo.DefaultThreadCurrentCulture = null;
+      }
       MenuItem(panel, 13);
       Until(() => Find(panel, "signal").Text == "0.000");
       elsd.State = "Error";
@@ -246,6 +257,7 @@ namespace Talrelor.DALLENOR.Tests
       Control down = host.FormManager.ControlPanel;
       host.SystemPage.Controls.Add(down);
       Until(() => Find(down, "stateText").Text == "Not connected");
+      new ELSDControlPanel("ACQ-ELSD").UseLongName = true;
       host.Close();
     }
 
@@ -264,6 +276,8 @@ namespace Talrelor.DALLENOR.Tests
       host.FormManager.UseLongName = true;
       Assert.Equal("ELSD\n #E09001", Find(host.FormManager.StatusControl, "consoleLabel1").Text);
       Assert.Equal("ACQ-ELSD#E09001", Find(host.FormManager.ControlPanel, "consoleTitle").Text);
+      using (ELSDStatusControl down = new ELSDStatusControl((IRemoteELSD)Activator.GetObject(typeof(IRemoteELSD), "tcp://localhost:8599/ELSD"), false))
+        down.UpdateControl();
       host.Close();
     }
 

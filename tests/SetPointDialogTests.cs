@@ -113,6 +113,27 @@ namespace Talrelor.DALLENOR.Tests
       Assert.Equal(-1F, NebulizerOk(25F, 1, null));
       Assert.Equal(-2F, NebulizerOk(25F, 2, null));
       Assert.Equal(55F, NebulizerOk(-1F, 0, "55"));
+      using (ELSDNebulizerForm dialog = new ELSDNebulizerForm(new SimulatedELSD()))
+      {
+        dialog.PowerLevel = 25F;
+        dialog.Show();
+        ((ComboBox)dialog.Controls["mode"]).SelectedIndex = 0;
+        Enter(dialog, "powerLevel", "150");
+        Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+        Assert.Equal(25F, dialog.PowerLevel);
+      }
+    }
+
+    [Fact]
+    public void GasPressureOutsideItsRangeIsRefused()
+    {
+      using (ELSDGasFlowForm dialog = new ELSDGasFlowForm(new SimulatedELSD()))
+      {
+        dialog.GasPressure = 40F;
+        Enter(dialog, "gasPressure", "70");
+        Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+        Assert.Equal(40F, dialog.GasPressure);
+      }
     }
   }
 }

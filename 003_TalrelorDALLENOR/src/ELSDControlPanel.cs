@@ -216,7 +216,7 @@ namespace Talrelor.DALLENOR
 			set
 			{
 				useLongName = value;
-				if (useLongName) 
+				if (useLongName && iRemoteELSD != null) 
 					consoleTitle.Text = iRemoteELSD.Name;
 			}
 		}
@@ -351,7 +351,7 @@ namespace Talrelor.DALLENOR
 
 					// The raw pressure is multiplied by the global conversion factor and shown
 					// with six decimals. With a factor of 1, an input of 60 shows as 60.000000.
-					double tempValue = double.Parse(nodeStat["GasPressure"].InnerText) * Globals.PressureConversionFactor;
+					double tempValue = double.Parse(nodeStat["GasPressure"].InnerText, System.Globalization.NumberFormatInfo.InvariantInfo) * Globals.PressureConversionFactor;
 					gasPressure.Text = string.Format("{0:0.000000}", tempValue);
 
 					gainText = nodeStat["GasPressureSetPoint"].InnerText;
@@ -364,7 +364,7 @@ namespace Talrelor.DALLENOR
 					}
 					else
 					{
-                        tempValue = double.Parse(nodeStat["GasPressureSetPoint"].InnerText) * Globals.PressureConversionFactor;
+                        tempValue = double.Parse(nodeStat["GasPressureSetPoint"].InnerText, System.Globalization.NumberFormatInfo.InvariantInfo) * Globals.PressureConversionFactor;
 						gainText = string.Format("{0:0.000000}", tempValue);
 					}
 					gasPressureSetPoint.Text = gainText;
@@ -1319,6 +1319,7 @@ namespace Talrelor.DALLENOR
 			{
 				iRemoteELSD.Gain = gainDialog.Gain;
 			}
+			gainDialog.Dispose();
 		}
 
 		private void gasPressureSetPoint_Click(object sender, EventArgs e)
@@ -1331,6 +1332,7 @@ namespace Talrelor.DALLENOR
 			{
 				iRemoteELSD.GasPressure = gainDialog.GasPressure;
 			}
+			gainDialog.Dispose();
 		}
 
 		private void nebulizerSetPoint_Click(object sender, EventArgs e)
@@ -1350,6 +1352,7 @@ namespace Talrelor.DALLENOR
 			{
 				iRemoteELSD.SetNebulizerTemperature(nebulizerDialog.PowerLevel, tempLimit );
 			}
+			nebulizerDialog.Dispose();
 		}
 
 		private void driftTubeSetPoint_Click(object sender, EventArgs e)
@@ -1370,6 +1373,7 @@ namespace Talrelor.DALLENOR
 			{
 				iRemoteELSD.SetDriftTubeTemperature (temperatureDialog.SetPoint, temperatureDialog.Limit);
 			}
+			temperatureDialog.Dispose();
 
 		}
 
@@ -1390,6 +1394,7 @@ namespace Talrelor.DALLENOR
 			{
 				iRemoteELSD.SetColumnHeaterTemperature(temperatureDialog.SetPoint, temperatureDialog.Limit);
 			}
+			temperatureDialog.Dispose();
 
 		}
 		#endregion

@@ -1455,16 +1455,22 @@ namespace Talrelor.DALLENOR
 	      // Calibration runs at a fixed gain of 1000; the old value is restored below before
 	      // exclusive control is released.
 	      iRemoteELSD.Gain = 1000.0F;
-	      if ( calibratePmtSetupDialog.ShowDialog() == DialogResult.OK )
+	      try
 	      {
-	        iRemoteELSD.CalibratePmt();
-	        ELSDCalibratePmtForm diagCal = new ELSDCalibratePmtForm( iRemoteELSD );
-	        diagCal.ShowDialog();
+	        if ( calibratePmtSetupDialog.ShowDialog() == DialogResult.OK )
+	        {
+	          iRemoteELSD.CalibratePmt();
+	          ELSDCalibratePmtForm diagCal = new ELSDCalibratePmtForm( iRemoteELSD );
+	          diagCal.ShowDialog();
+	        }
 	      }
-	      // Restore the gain before ReleaseExclusive so no other client sees the calibration gain
-	      // left in place.
-	      iRemoteELSD.Gain = oldGain;
-	      iRemoteELSD.ReleaseExclusive();
+	      finally
+	      {
+	        // Restore the gain before ReleaseExclusive so no other client sees the calibration gain
+	        // left in place, also when the calibration or its dialog throws.
+	        iRemoteELSD.Gain = oldGain;
+	        iRemoteELSD.ReleaseExclusive();
+	      }
 	    }
 	    // The setup dialog is disposed and cleared on every path, so the next calibration builds a
 	    // fresh one and DisplayStatusData stops feeding SampleEnergy to it.
@@ -1498,11 +1504,17 @@ namespace Talrelor.DALLENOR
 	    iRemoteELSD.RequestExclusive( out exclusive );
 	    if ( exclusive == 1 )
 	    {
-	      if ( dlg.ShowDialog() == DialogResult.OK )
+	      try
 	      {
-	        iRemoteELSD.SetPmtCalibration( dlg.A0, dlg.A1, dlg.A2, dlg.A3, dlg.A4, dlg.Normalization, dlg.Factor );
+	        if ( dlg.ShowDialog() == DialogResult.OK )
+	        {
+	          iRemoteELSD.SetPmtCalibration( dlg.A0, dlg.A1, dlg.A2, dlg.A3, dlg.A4, dlg.Normalization, dlg.Factor );
+	        }
 	      }
-		    iRemoteELSD.ReleaseExclusive();
+	      finally
+	      {
+	        iRemoteELSD.ReleaseExclusive();
+	      }
 	    }
 	  }
 
@@ -1513,13 +1525,19 @@ namespace Talrelor.DALLENOR
 	    iRemoteELSD.RequestExclusive( out exclusive );
 	    if ( exclusive == 1 )
 	    {
-	      if ( dlg.ShowDialog() == DialogResult.OK )
+	      try
 	      {
-	        iRemoteELSD.NormalizeLamp();
-	        ELSDNormalizeLampForm diagNorm = new ELSDNormalizeLampForm( iRemoteELSD );
-	        diagNorm.ShowDialog();
+	        if ( dlg.ShowDialog() == DialogResult.OK )
+	        {
+	          iRemoteELSD.NormalizeLamp();
+	          ELSDNormalizeLampForm diagNorm = new ELSDNormalizeLampForm( iRemoteELSD );
+	          diagNorm.ShowDialog();
+	        }
 	      }
-	      iRemoteELSD.ReleaseExclusive();
+	      finally
+	      {
+	        iRemoteELSD.ReleaseExclusive();
+	      }
 	    }
 	  }
 
@@ -1641,6 +1659,7 @@ namespace Talrelor.DALLENOR
       {
         iRemoteELSD.Gain = dlg.Gain;
       }
+      dlg.Dispose();
     }
 
 
@@ -1652,6 +1671,7 @@ namespace Talrelor.DALLENOR
       {
         iRemoteELSD.GasPressure = dlg.GasPressure;
       }
+      dlg.Dispose();
     }
 
     private void nebulizerTempSetPoint_Click( object sender, EventArgs e )
@@ -1670,6 +1690,7 @@ namespace Talrelor.DALLENOR
       {
         iRemoteELSD.SetNebulizerTemperature( dlg.PowerLevel, nebulizerPowerLevel );
       }
+      dlg.Dispose();
     }
 
     private void driftTempSetPoint_Click( object sender, EventArgs e )
@@ -1690,6 +1711,7 @@ namespace Talrelor.DALLENOR
       {
         iRemoteELSD.SetDriftTubeTemperature( dlg.SetPoint, dlg.Limit );
       }
+      dlg.Dispose();
     }
 
     private void columnTempSetPoint_Click( object sender, EventArgs e )
@@ -1708,6 +1730,7 @@ namespace Talrelor.DALLENOR
       {
         iRemoteELSD.SetColumnHeaterTemperature( dlg.SetPoint, dlg.Limit );
       }
+      dlg.Dispose();
     }
 
     #endregion

@@ -60,8 +60,11 @@ namespace Talrelor.DALLENOR
             }
 
             // iRemoteELSD is null when no remote interface exists for the id or it is not an
-            // IRemoteELSD, and this line then throws; every later member also assumes it is set.
-            iRemoteELSD.ProductName = TopFormNodeName;
+            // IRemoteELSD; every later member assumes it is set.
+            if (iRemoteELSD != null)
+            {
+                iRemoteELSD.ProductName = TopFormNodeName;
+            }
 
             // are we using a special instrument id
             int index = instrumentId.IndexOf("#");

@@ -187,7 +187,6 @@ namespace Talrelor.DALLENOR
 			// okButton
 			//
 			this.okButton.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			resources.ApplyResources(this.okButton, "okButton");
 			this.okButton.ForeColor = System.Drawing.Color.FromArgb(239, 239, 222);
 			this.okButton.Name = "okButton";
@@ -283,10 +282,9 @@ namespace Talrelor.DALLENOR
 					return;
 				}
 				this.DialogResult = DialogResult.OK;
-				this.gasPressureData = this.gasPressure.Value;
 				// Zero or less turns the gas off, so the user must confirm first; answering No
-				// closes with Cancel.
-				if (this.gasPressureData <= 0.0f)
+				// closes with Cancel and leaves the stored pressure unchanged.
+				if (this.gasPressure.Value <= 0.0f)
 				{
 					if( DallenorMessageBox.Show(Resources.GetString("GasPressureWarningMessage"),
 											   Resources.GetString("GasPressureWarning"),
@@ -294,8 +292,11 @@ namespace Talrelor.DALLENOR
 											   DallenorMessageBox.MessageType.Warning) == DialogResult.No)
 					{
 						this.DialogResult = DialogResult.Cancel;
+						this.Close();
+						return;
 					}
 				}
+				this.gasPressureData = this.gasPressure.Value;
 				this.Close();
 
 			}
@@ -339,7 +340,7 @@ namespace Talrelor.DALLENOR
 		private void ELSDGasPressureForm_Activated(object sender, System.EventArgs e)
 		{
 			F1HelpFilter.GetHelpID(ref this.filename, ref this.keyword);
-			if (iRemoteELSD.InstrumentType == "ACQ-ELSD")
+			if (iRemoteELSD != null && iRemoteELSD.InstrumentType == "ACQ-ELSD")
 			{
 				F1HelpFilter.SetHelpID(this, "acqelsd.chm::", @"Preparing_the_ELS_Detector/setting_the_els_detector_parameters.htm" );
 			}

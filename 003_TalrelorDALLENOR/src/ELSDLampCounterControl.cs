@@ -81,6 +81,7 @@ namespace Talrelor.DALLENOR
           // becomes 1234.
           iRemoteELSD.SetLampHoursThreshold((float)(int)smlf.Setting);
         }
+        smlf.Dispose();
       }
       catch(Exception exception)
       {

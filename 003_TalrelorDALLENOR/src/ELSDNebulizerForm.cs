@@ -259,7 +259,6 @@ namespace Talrelor.DALLENOR
 			// okButton
 			// 
 			this.okButton.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			resources.ApplyResources(this.okButton, "okButton");
 			this.okButton.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(239)), ((System.Byte)(239)), ((System.Byte)(222)));
 			this.okButton.Name = "okButton";
@@ -380,7 +379,7 @@ namespace Talrelor.DALLENOR
 		}
 
 		/// <summary>
-		/// Needs the IRemoteELSD constructor, since iRemoteELSD stays null otherwise.
+		/// Without the IRemoteELSD constructor, iRemoteELSD stays null and the elsd help file is used.
 		/// </summary>
 		private void ELSDNebulizerForm_Activated(object sender, System.EventArgs e)
 		{
@@ -388,7 +387,7 @@ namespace Talrelor.DALLENOR
 			//Gets the Default filename,keyword
 			F1HelpFilter.GetHelpID(ref filename, ref keyword);
 			//Sets the help file and topic for this form
-			if (iRemoteELSD.InstrumentType == "ACQ-ELSD")
+			if (iRemoteELSD != null && iRemoteELSD.InstrumentType == "ACQ-ELSD")
 				F1HelpFilter.SetHelpID(this,"acqelsd.chm::","Preparing_the_ELS_Detector/setting_the_els_detector_parameters.htm");
 			else
 				F1HelpFilter.SetHelpID(this,"elsd.chm::","Preparing_the_ELS_Detector/setting_the_els_detector_parameters.htm","elsd.chm");

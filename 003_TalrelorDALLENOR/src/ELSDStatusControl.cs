@@ -62,8 +62,8 @@ namespace Talrelor.DALLENOR
     }
 
     /// <summary>
-    /// iRemote must be non-null. ColumnHeaterPresent is read before the thread is created, and the
-    /// swallowed exception would leave realtimeThread null.
+    /// The thread is created before iRemote is first read, so the control still polls when the
+    /// remote interface fails here.
     /// </summary>
     public ELSDStatusControl(IRemoteELSD iRemote, bool useLongName)
     {
@@ -74,6 +74,13 @@ namespace Talrelor.DALLENOR
 
         //InitializeComponent() is the designer generated control initialization method
         InitializeComponent();
+
+        //Create thread instance
+        this.realtimeThread = new RealtimeThread(this);
+
+        //Register the thread delegates
+        this.realtimeThread.RealTimeThreadEvent += new RealtimeThread.RealTimeThreadHandler(this.realtimeThread_RealTimeThreadEvent);
+        this.realtimeThread.DisplayStatusDataEvent += new RealtimeThread.DisplayStatusDataHandler(this.realtimeThread_DisplayStatusDataEvent);
 
         // if no column heater, remove column heater labels
         if(!iRemoteELSD.ColumnHeaterPresent)
@@ -96,16 +103,10 @@ namespace Talrelor.DALLENOR
           consoleLabel1.Text = consoleLabel1.Text +
             "\n" + String.Format(Resources.GetString("ELSDSerialNumber"), getSerialNumberFromID(this.iRemoteELSD.Name));
         }
-
-        //Create thread instance
-        this.realtimeThread = new RealtimeThread(this);
-
-        //Register the thread delegates
-        this.realtimeThread.RealTimeThreadEvent += new RealtimeThread.RealTimeThreadHandler(this.realtimeThread_RealTimeThreadEvent);
-        this.realtimeThread.DisplayStatusDataEvent += new RealtimeThread.DisplayStatusDataHandler(this.realtimeThread_DisplayStatusDataEvent);
       }
       catch (Exception ex)
       {
+        TraceLog.WriteException(ex);
       }
     }
 
@@ -785,6 +786,7 @@ namespace Talrelor.DALLENOR
       {
         iRemoteELSD.Gain = gainForm.Gain;
       }
+      gainForm.Dispose();
     }
 
     private void gasPressureSetPoint_Click(object sender, System.EventArgs e)
@@ -795,6 +797,7 @@ namespace Talrelor.DALLENOR
       {
         iRemoteELSD.GasPressure = gasFlowForm.GasPressure;
       }
+      gasFlowForm.Dispose();
     }
 
     private void driftTubeSetPoint_Click(object sender, System.EventArgs e)
@@ -814,6 +817,7 @@ namespace Talrelor.DALLENOR
       {
         iRemoteELSD.SetDriftTubeTemperature(driftTubeForm.SetPoint, driftTubeForm.Limit);
       }
+      driftTubeForm.Dispose();
     }
 
     private void nebulizerSetPoint_Click(object sender, System.EventArgs e)
@@ -830,6 +834,7 @@ namespace Talrelor.DALLENOR
         // Only the power level is editable; the current limit read above is sent back unchanged.
         iRemoteELSD.SetNebulizerTemperature(nebulizerForm.PowerLevel, currentLimit);
       }
+      nebulizerForm.Dispose();
     }
 
     private void columnHeaterSetPoint_Click(object sender, System.EventArgs e)
@@ -847,6 +852,7 @@ namespace Talrelor.DALLENOR
       {
         iRemoteELSD.SetColumnHeaterTemperature(columnHeaterForm.SetPoint, columnHeaterForm.Limit);
       }
+      columnHeaterForm.Dispose();
     }
 
     // Get the portion of the inventory ID after the '#'
