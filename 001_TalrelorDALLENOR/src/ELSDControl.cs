@@ -85,18 +85,17 @@ namespace Talrelor.DALLENOR {
 
 					XmlDocument statusDoc = (XmlDocument)statusXMLNode;
 
-					bool nocolumnheater = false;
+					bool columnHeaterPresent = false;
 					try {
-						// This holds whether the heater is present, so it is negated below. A
-						// missing or unparseable element counts as absent, which hides the heater
+						// A missing or unparseable element counts as absent, which hides the heater
 						// fields.
-						nocolumnheater = bool.Parse(statusDoc.DocumentElement.FirstChild["GeneralStatus"]["ColumnHeaterPresent"].InnerText);
+						columnHeaterPresent = bool.Parse(statusDoc.DocumentElement.FirstChild["GeneralStatus"]["ColumnHeaterPresent"].InnerText);
 					}
 					catch {
-						nocolumnheater = false;
+						columnHeaterPresent = false;
 					}
 
-					setNoColumnHeaterLayout(!nocolumnheater);
+					setNoColumnHeaterLayout(!columnHeaterPresent);
 				}
 			}
 			finally {
