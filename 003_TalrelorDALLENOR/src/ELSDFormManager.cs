@@ -113,7 +113,7 @@ namespace Talrelor.DALLENOR
 		public void LoadForms()
 		{
 			// Load the forms
-			iParentForm = (IParentForm)(object)parentForm;	// Save a reference to our parent form
+			iParentForm = (IParentForm)parentForm;	// Save a reference to our parent form
             // Each form is created only once; a later call reuses the existing instances. The top
             // form must exist first, because the schematic form is given it in its constructor.
             lock (syncObject)

@@ -19,7 +19,7 @@ namespace Talrelor.DALLENOR
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.ImageList imageList1;
 
-		private float powerLevelData = (float)25.0;
+		private float powerLevelData = 25.0f;
 		//***********************************Help Id Variables***********************
 
 		/// <summary>
@@ -342,7 +342,7 @@ namespace Talrelor.DALLENOR
 							this.powerLevelData = -2;
 							break;
 						default:
-							this.powerLevelData = (float)this.powerLevel.Value;
+							this.powerLevelData = this.powerLevel.Value;
 							break;
 					}
 					this.DialogResult = DialogResult.OK;

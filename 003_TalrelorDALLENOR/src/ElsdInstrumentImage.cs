@@ -68,8 +68,7 @@ namespace Talrelor.DALLENOR
 			// Read after InitializeComponent, so these are the positions applied from resources.
 			ledLocations = new Point[]{ledPictureBox1.Location,ledPictureBox2.Location};
 
-			// The 2 equals the length of both lamp arrays above.
-			base.InitializeBase(2);
+			base.InitializeBase(leds.Length);
 		}
 
 
