@@ -122,17 +122,17 @@ namespace Talrelor.DALLENOR
 
 				// The menus are built after Resources.Initialize because their captions come from
 				// resource strings.
-				MenuCommand reconnectMenu		= new MenuCommand(Resources.GetString("ELSDControlPanel_AutoZero"), new System.EventHandler(autozeroMenu_Click));
+				MenuCommand autozeroMenu		= new MenuCommand(Resources.GetString("ELSDControlPanel_AutoZero"), new System.EventHandler(autozeroMenu_Click));
 				MenuCommand resetMenu			= new MenuCommand(Resources.GetString("Menu_ResetELSD"),			new System.EventHandler(resetMenu_Click));							
 				MenuCommand helpMenu			= new MenuCommand(Resources.GetString("ELSDControlPanel_Help"),		new System.EventHandler(helpMenu_Click));
 			
 				popup = new PopupMenu();
 				popup.MenuCommands.AddRange(new MenuCommand[] {
-					reconnectMenu,
+					autozeroMenu,
 					new MenuCommand("-"),
 					resetMenu,
 					helpMenu});
-				reconnectMenu.Update += new EventHandler(this.MenuItemOnlineOffline);
+				autozeroMenu.Update += new EventHandler(this.MenuItemOnlineOffline);
 				resetMenu.Update += new EventHandler(this.MenuItemNotExclusive);
 
 				lampError = ResourceHelper.LoadBitmap("Talrelor.DALLENOR.CommonForms", "Talrelor.DALLENOR.Images.LampErrorTool_small.gif", new Point(0, 0));
@@ -253,8 +253,7 @@ namespace Talrelor.DALLENOR
 			try {
 				if (iRemoteELSD != null) 
 				{ 
-					string remoteStatus = iRemoteELSD.ELSDStatusXml;
-					statusObject = (object)remoteStatus;
+					statusObject = iRemoteELSD.ELSDStatusXml;
 				}
 			}
 			catch (Exception ex) {
@@ -340,71 +339,71 @@ namespace Talrelor.DALLENOR
 					}
 
 					signal.Text = nodeStat["CurrentSignal"].InnerText;
-					var gainText = nodeStat["Gain"].InnerText;
+					var setPointText = nodeStat["Gain"].InnerText;
 					// This is an exact text match, so only "0.000" shows Off. "0" or "0.00" is
 					// shown as it stands.
-					if (gainText == "0.000")
+					if (setPointText == "0.000")
 				    {
-						gainText = Resources.GetString("ELSD_Off");
+						setPointText = Resources.GetString("ELSD_Off");
 				    }
-					gain.Text = gainText;
+					gain.Text = setPointText;
 
 					// The raw pressure is multiplied by the global conversion factor and shown
 					// with six decimals. With a factor of 1, an input of 60 shows as 60.000000.
-					double tempValue = double.Parse(nodeStat["GasPressure"].InnerText, System.Globalization.NumberFormatInfo.InvariantInfo) * Globals.PressureConversionFactor;
-					gasPressure.Text = string.Format("{0:0.000000}", tempValue);
+					double pressure = double.Parse(nodeStat["GasPressure"].InnerText, System.Globalization.NumberFormatInfo.InvariantInfo) * Globals.PressureConversionFactor;
+					gasPressure.Text = string.Format("{0:0.000000}", pressure);
 
-					gainText = nodeStat["GasPressureSetPoint"].InnerText;
+					setPointText = nodeStat["GasPressureSetPoint"].InnerText;
 					// The sentinel is tested on the raw text, before conversion, so only the exact
 					// string "-1.000" shows Off. A value like "-1.0" or "-1" would be scaled and
 					// shown as a number.
-					if (gainText == "-1.000")
+					if (setPointText == "-1.000")
 					{
-						gainText = Resources.GetString("ELSD_Off");
+						setPointText = Resources.GetString("ELSD_Off");
 					}
 					else
 					{
-                        tempValue = double.Parse(nodeStat["GasPressureSetPoint"].InnerText, System.Globalization.NumberFormatInfo.InvariantInfo) * Globals.PressureConversionFactor;
-						gainText = string.Format("{0:0.000000}", tempValue);
+                        pressure = double.Parse(nodeStat["GasPressureSetPoint"].InnerText, System.Globalization.NumberFormatInfo.InvariantInfo) * Globals.PressureConversionFactor;
+						setPointText = string.Format("{0:0.000000}", pressure);
 					}
-					gasPressureSetPoint.Text = gainText;
+					gasPressureSetPoint.Text = setPointText;
 					gasPressureUnits.Text = Globals.PressureUnits;
 
 					driftTube.Text = nodeStat["DriftTubeActualTemperature"].InnerText;
-					gainText = nodeStat["DriftTubeSetPointTemperature"].InnerText;
+					setPointText = nodeStat["DriftTubeSetPointTemperature"].InnerText;
 					// For the temperature setpoints, the exact text "-1.0" means Off. Any other
 					// text is shown unchanged.
-					if (gainText == "-1.0")
+					if (setPointText == "-1.0")
 					{
-						gainText = Resources.GetString("ELSD_Off");
+						setPointText = Resources.GetString("ELSD_Off");
 					}
-					driftTubeSetPoint.Text = gainText;
+					driftTubeSetPoint.Text = setPointText;
 
 					nebulizer.Text = nodeStat["NebulizerActualTemperature"].InnerText;
-					gainText = nodeStat["NebulizerSetPointTemperature"].InnerText;
-					if (gainText == "-1.0")
+					setPointText = nodeStat["NebulizerSetPointTemperature"].InnerText;
+					if (setPointText == "-1.0")
 				    {
-						gainText = Resources.GetString("ELSD_Off");
+						setPointText = Resources.GetString("ELSD_Off");
 						nebulizerSetPointUnits.Visible = false;
 				    }
-					else if(gainText == "-2.0")
+					else if(setPointText == "-2.0")
 					{
-						gainText = Resources.GetString("ELSD_Cooling");
+						setPointText = Resources.GetString("ELSD_Cooling");
 						nebulizerSetPointUnits.Visible = false;
 					}
 					else
 					{
 						nebulizerSetPointUnits.Visible = true;
 					}
-					nebulizerSetPoint.Text = gainText;
+					nebulizerSetPoint.Text = setPointText;
 
 					columnHeater.Text = nodeStat["ColumnHeaterActualTemperature"].InnerText;
-					gainText = nodeStat["ColumnHeaterSetPointTemperature"].InnerText;
-					if (gainText == "-1.0")
+					setPointText = nodeStat["ColumnHeaterSetPointTemperature"].InnerText;
+					if (setPointText == "-1.0")
 					{
-						gainText = Resources.GetString("ELSD_Off");
+						setPointText = Resources.GetString("ELSD_Off");
 					}
-					columnHeaterSetPoint.Text = gainText;
+					columnHeaterSetPoint.Text = setPointText;
 
 					string state = nodeStat["State"].InnerText;
 
@@ -465,8 +464,8 @@ namespace Talrelor.DALLENOR
 						// An Idle state shows the first alarm text only when AlarmCount is above
 						// zero, and otherwise clears the line. A non-integer count throws, and the
 						// rest of the update is skipped.
-						int aCnt = int.Parse(nodeStat["AlarmCount"].InnerText);
-						if (aCnt > 0) {
+						int alarmCount = int.Parse(nodeStat["AlarmCount"].InnerText);
+						if (alarmCount > 0) {
 							XmlNode alarms = nodeStat["LedAlarm"];
 							stateText.TruncatedText = alarms["Text"].InnerText;
 						} else {
@@ -1155,12 +1154,12 @@ namespace Talrelor.DALLENOR
 					XmlNode nodeStat = remotedoc.DocumentElement;
 
 					string lampState    = nodeStat["Lamp"].InnerText;
-					string lampOffName  = Resources.GetICSEnumeration("tLampState","LampOn_1");
+					string lampOnName   = Resources.GetICSEnumeration("tLampState","LampOn_1");
 
-					bool newLampState = ( lampState == lampOffName );
+					bool lampIsOn = ( lampState == lampOnName );
 
 					if(DallenorMessageBox.Show(String.Format(Resources.GetString("ELSDControlPanel_SetLampCaption"),
-						                       (newLampState ? Resources.GetString("ELSDControlPanel_SetLampOn") :
+						                       (lampIsOn ? Resources.GetString("ELSDControlPanel_SetLampOn") :
 						                       Resources.GetString("ELSDControlPanel_SetLampOff"))),
 												Resources.GetString("ELSDControlPanel_SetLampPrompt"),
 						                        MessageBoxButtons.YesNo,
@@ -1169,7 +1168,7 @@ namespace Talrelor.DALLENOR
 						// The method sends false when the lamp reports on and true otherwise, so a
 						// confirmed click toggles the lamp. Returns true even when the operator
 						// answers No.
-						iRemoteELSD.SetLamp(!newLampState);
+						iRemoteELSD.SetLamp(!lampIsOn);
 					}
 					bStatus = true;
 				}
@@ -1324,15 +1323,15 @@ namespace Talrelor.DALLENOR
 
 		private void gasPressureSetPoint_Click(object sender, EventArgs e)
 		{
-			ELSDGasFlowForm gainDialog = new ELSDGasFlowForm(iRemoteELSD);
+			ELSDGasFlowForm gasDialog = new ELSDGasFlowForm(iRemoteELSD);
 
-			gainDialog.GasPressure = iRemoteELSD.GasPressure;
+			gasDialog.GasPressure = iRemoteELSD.GasPressure;
 
-			if (gainDialog.ShowDialog() == DialogResult.OK)
+			if (gasDialog.ShowDialog() == DialogResult.OK)
 			{
-				iRemoteELSD.GasPressure = gainDialog.GasPressure;
+				iRemoteELSD.GasPressure = gasDialog.GasPressure;
 			}
-			gainDialog.Dispose();
+			gasDialog.Dispose();
 		}
 
 		private void nebulizerSetPoint_Click(object sender, EventArgs e)
