@@ -123,7 +123,7 @@ namespace Talrelor.DALLENOR
         this.realtimeThread.RealTimeThreadEvent -= new RealtimeThread.RealTimeThreadHandler(this.realtimeThread_RealTimeThreadEvent);
         this.realtimeThread.DisplayStatusDataEvent -= new RealtimeThread.DisplayStatusDataHandler(this.realtimeThread_DisplayStatusDataEvent);
       }
-      catch (Exception ex1)
+      catch (Exception)
       {
       }
 
@@ -170,12 +170,12 @@ namespace Talrelor.DALLENOR
       try
       {
         string xml = (string)statusObject;
-        System.Xml.XmlDocument xmldoc1 = new System.Xml.XmlDocument();
-        xmldoc1.LoadXml(xml);
+        System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
+        xmlDoc.LoadXml(xml);
         // The root is stored before any field is read, so MaintenanceThresholdExceededText sees
         // this document even if a later node lookup throws. On any exception, labels not yet
         // reached keep their previous text.
-        ELSDRoot = xmldoc1.DocumentElement;
+        ELSDRoot = xmlDoc.DocumentElement;
 
         // A missing node makes the indexer return null, and this line throws into the catch below.
         // A null status object, as sent when there is no remote interface, fails in LoadXml the
@@ -195,51 +195,51 @@ namespace Talrelor.DALLENOR
         this.gain.Text = ELSDRoot["Gain"].InnerText;
 
         // Gas Pressure is in psi
-        double tmpval = (System.Double.Parse(ELSDRoot["GasPressure"].InnerText, System.Globalization.NumberFormatInfo.InvariantInfo) * Globals.PressureConversionFactor);
+        double pressure = (System.Double.Parse(ELSDRoot["GasPressure"].InnerText, System.Globalization.NumberFormatInfo.InvariantInfo) * Globals.PressureConversionFactor);
 
-        this.gasPressure.Text = string.Format("{0:0.000000}", tmpval);
-        string strGasFlow = ELSDRoot["GasPressureSetPoint"].InnerText;
+        this.gasPressure.Text = string.Format("{0:0.000000}", pressure);
+        string setPointText = ELSDRoot["GasPressureSetPoint"].InnerText;
         // The sentinel is matched as exact text before any parsing, so it must read "-1.000" with
         // three decimals. A value such as "-1" or "-1.00" would be scaled and shown as a number
         // instead of Off.
-        if (strGasFlow == "-1.000")
+        if (setPointText == "-1.000")
         {
-          strGasFlow = Resources.GetString("ELSD_Off");
+          setPointText = Resources.GetString("ELSD_Off");
         }
         else
         {
           // Gas Flow Set point is in psi
-          tmpval = (System.Double.Parse(ELSDRoot["GasPressureSetPoint"].InnerText, System.Globalization.NumberFormatInfo.InvariantInfo) * Globals.PressureConversionFactor);
-          strGasFlow = string.Format("{0:0.000000}", tmpval);
+          pressure = (System.Double.Parse(ELSDRoot["GasPressureSetPoint"].InnerText, System.Globalization.NumberFormatInfo.InvariantInfo) * Globals.PressureConversionFactor);
+          setPointText = string.Format("{0:0.000000}", pressure);
         }
-        this.gasPressureSetPoint.Text = strGasFlow;
+        this.gasPressureSetPoint.Text = setPointText;
 
         // add units
         this.gasPressureUnits.Text = Globals.PressureUnits;
 
         // Drift Tube Temperature is in C
         this.driftTube.Text = ELSDRoot["DriftTubeActualTemperature"].InnerText;
-        strGasFlow = ELSDRoot["DriftTubeSetPointTemperature"].InnerText;
-        if (strGasFlow == "-1.0")
+        setPointText = ELSDRoot["DriftTubeSetPointTemperature"].InnerText;
+        if (setPointText == "-1.0")
         {
-          strGasFlow = Resources.GetString("ELSD_Off");
+          setPointText = Resources.GetString("ELSD_Off");
         }
-        this.driftTubeSetPoint.Text = strGasFlow;
+        this.driftTubeSetPoint.Text = setPointText;
 
         // Nebulizer Temperature is in C
         this.nebulizer.Text = ELSDRoot["NebulizerActualTemperature"].InnerText;
-        strGasFlow = ELSDRoot["NebulizerSetPointTemperature"].InnerText;
+        setPointText = ELSDRoot["NebulizerSetPointTemperature"].InnerText;
         // Temperature sentinels are exact strings with one decimal: "-1.0" means Off and "-2.0"
         // means Cooling. In both cases the units label is hidden, because the text is a word
         // rather than a temperature.
-        if (strGasFlow == "-1.0")
+        if (setPointText == "-1.0")
         {
-          strGasFlow = Resources.GetString("ELSD_Off");
+          setPointText = Resources.GetString("ELSD_Off");
           this.nebulizerSetPointUnits.Visible = false;
         }
-        else if (strGasFlow == "-2.0")
+        else if (setPointText == "-2.0")
         {
-           strGasFlow = Resources.GetString("ELSD_Cooling");
+           setPointText = Resources.GetString("ELSD_Cooling");
           this.nebulizerSetPointUnits.Visible = false;
         }
         else
@@ -247,16 +247,16 @@ namespace Talrelor.DALLENOR
           // Shown again here, since an earlier update may have hidden it.
           this.nebulizerSetPointUnits.Visible = true;
         }
-        this.nebulizerSetPoint.Text = strGasFlow;
+        this.nebulizerSetPoint.Text = setPointText;
 
         // Column Heater Temperature is in C
         this.columnHeater.Text = ELSDRoot["ColumnHeaterActualTemperature"].InnerText;
-        strGasFlow = ELSDRoot["ColumnHeaterSetPointTemperature"].InnerText;
-        if (strGasFlow == "-1.0")
+        setPointText = ELSDRoot["ColumnHeaterSetPointTemperature"].InnerText;
+        if (setPointText == "-1.0")
         {
-          strGasFlow = Resources.GetString("ELSD_Off");
+          setPointText = Resources.GetString("ELSD_Off");
         }
-        this.columnHeaterSetPoint.Text = strGasFlow;
+        this.columnHeaterSetPoint.Text = setPointText;
       }
       catch (Exception ex)
       {
@@ -860,10 +860,10 @@ namespace Talrelor.DALLENOR
     {
       // Takes the text after the first '#'. For example, "ELSD#A12" gives "A12". No '#', or a
       // trailing '#', gives an empty string, and a null ID throws.
-      int num = inID.IndexOf("#");
-      if (num >= 0)
+      int index = inID.IndexOf("#");
+      if (index >= 0)
       {
-        return inID.Substring(num + 1);
+        return inID.Substring(index + 1);
       }
       return string.Empty;
     }
