@@ -977,8 +977,7 @@ namespace Talrelor.DALLENOR
 	    {
 		    if ( iRemoteELSD != null )
 		    {
-			    string statusXml = iRemoteELSD.ELSDStatusXml;
-			    statusObject = statusXml;
+			    statusObject = iRemoteELSD.ELSDStatusXml;
 		    }
 	    }
 	    catch ( Exception ex )
@@ -1679,16 +1678,15 @@ namespace Talrelor.DALLENOR
       ELSDNebulizerForm dlg = new ELSDNebulizerForm( iRemoteELSD );
       // Every type except W2420 is treated as having a nebulizer cooler.
       dlg.HasCooler = iRemoteELSD.ElsdType != "W2420";
-      float nebulizerSetPointLevel = 0F;
-      float nebulizerPowerLevel = 0F;
-      iRemoteELSD.GetNebulizerTemperature( out nebulizerSetPointLevel, out nebulizerPowerLevel );
-      // The dialog edits the first value from the remote, the set point; the power level is sent
-      // back unchanged.
-      dlg.PowerLevel = nebulizerSetPointLevel;
+      float setPoint = 0F;
+      float limit = 0F;
+      iRemoteELSD.GetNebulizerTemperature( out setPoint, out limit );
+      // The dialog edits the set point; the limit is sent back unchanged.
+      dlg.PowerLevel = setPoint;
 
       if ( dlg.ShowDialog() == DialogResult.OK )
       {
-        iRemoteELSD.SetNebulizerTemperature( dlg.PowerLevel, nebulizerPowerLevel );
+        iRemoteELSD.SetNebulizerTemperature( dlg.PowerLevel, limit );
       }
       dlg.Dispose();
     }
@@ -1699,13 +1697,11 @@ namespace Talrelor.DALLENOR
       // Drift tube set points are limited to 5 to 100.
       dlg.Minimum = 5.0F;
       dlg.Maximum = 100.0F;
-      float actualTemperature = 0F;
-      float setPointTemperature = 0F;
-      iRemoteELSD.GetDriftTubeTemperature( out actualTemperature, out setPointTemperature );
-      // The first out value, the actual temperature, is loaded as the dialog's set point and the
-      // set point as its limit; both are sent back in that order.
-      dlg.SetPoint = actualTemperature;
-      dlg.Limit = setPointTemperature;
+      float setPoint = 0F;
+      float limit = 0F;
+      iRemoteELSD.GetDriftTubeTemperature( out setPoint, out limit );
+      dlg.SetPoint = setPoint;
+      dlg.Limit = limit;
       dlg.TemperatureChannel = Resources.GetString( "DriftTubeTemperatureChannel");
       if ( dlg.ShowDialog() == DialogResult.OK )
       {
@@ -1720,11 +1716,11 @@ namespace Talrelor.DALLENOR
       // Column heater set points allow 5 to 150, a wider range than the drift tube.
       dlg.Minimum = 5.0F;
       dlg.Maximum = 150.0F;
-      float actualTemperature = 0F;
-      float setPointTemperature = 0F;
-      iRemoteELSD.GetColumnHeaterTemperature( out actualTemperature, out setPointTemperature );
-      dlg.SetPoint = actualTemperature;
-      dlg.Limit = setPointTemperature;
+      float setPoint = 0F;
+      float limit = 0F;
+      iRemoteELSD.GetColumnHeaterTemperature( out setPoint, out limit );
+      dlg.SetPoint = setPoint;
+      dlg.Limit = limit;
       dlg.TemperatureChannel = Resources.GetString( "ColumnHeaterTemperatureChannel" );
       if ( dlg.ShowDialog() == DialogResult.OK )
       {
